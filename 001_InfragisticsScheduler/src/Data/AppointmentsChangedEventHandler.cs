@@ -1,0 +1,4 @@
+namespace Infragistics.Scheduler.Data
+{
+    internal delegate void AppointmentsChangedEventHandler( object sender, AppointmentsChangedEventArgs e );
+}

@@ -1,0 +1,4 @@
+namespace Infragistics.Scheduler.Data
+{
+    public delegate void DataErrorEventHandler( object sender, DataErrorEventArgs e );
+}

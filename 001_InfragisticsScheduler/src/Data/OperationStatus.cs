@@ -1,0 +1,9 @@
+namespace Infragistics.Scheduler.Data
+{
+    public enum OperationStatus
+    {
+        Pending,
+        Completed,
+        Canceled
+    }
+}

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+using Infragistics.Scheduler.Data;
+
+namespace Infragistics.XamarinForms.Controls.Scheduler
+{
+    public class ResourcePropertyMappingsCollection : SchedulePropertyMappingsCollection<ScheduleResourceProperty>
+    {
+    }
+}

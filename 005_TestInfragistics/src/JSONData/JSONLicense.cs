@@ -1,0 +1,7 @@
+namespace TestInfragistics.JSONData
+{
+    public class JSONLicense
+    {
+        public string numeroLicenza { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace TestInfragistics.Model
+{
+    public class ChiamataMain
+    {
+        public List<Chiamata> chiamata { get; set; }
+        public string messaggioErrore { get; set; }
+    }
+}

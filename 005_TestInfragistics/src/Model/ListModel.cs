@@ -1,0 +1,13 @@
+namespace TestInfragistics.Model
+{
+    public class ListModel : IdTecnico
+    {
+        public string ItemName { get; set; }
+
+        public string CheckboxImage
+        {
+            get;
+            set;
+        }
+    }
+}
