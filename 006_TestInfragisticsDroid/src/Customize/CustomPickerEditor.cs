@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Views;
-using SAM.Service.Constant;
 using TestInfragistics.Droid.Customize;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
