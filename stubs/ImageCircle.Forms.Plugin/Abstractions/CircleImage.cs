@@ -1,0 +1,25 @@
+// Stand-in for the ImageCircle.Forms.Plugin plug-in (package Xam.Plugins.Forms.ImageCircle), which NuGet
+// does not serve here: an image drawn in a circle with a border.
+using Xamarin.Forms;
+
+namespace ImageCircle.Forms.Plugin.Abstractions
+{
+    public class CircleImage : Image
+    {
+        public static readonly BindableProperty BorderColorProperty = BindableProperty.Create(nameof(BorderColor), typeof(Color), typeof(CircleImage), Color.White);
+
+        public static readonly BindableProperty BorderThicknessProperty = BindableProperty.Create(nameof(BorderThickness), typeof(float), typeof(CircleImage), 0f);
+
+        public Color BorderColor
+        {
+            get => (Color)GetValue(BorderColorProperty);
+            set => SetValue(BorderColorProperty, value);
+        }
+
+        public float BorderThickness
+        {
+            get => (float)GetValue(BorderThicknessProperty);
+            set => SetValue(BorderThicknessProperty, value);
+        }
+    }
+}
