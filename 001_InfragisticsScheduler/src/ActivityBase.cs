@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
-using Infragistics.Collections;
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Scheduler.Data;
 using Infragistics.Scheduler.Core;

@@ -1,10 +1,8 @@
 using System;
 using System.Text;
-using Infragistics.Collections;
 using Infragistics.Core;
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Scheduler.Data;
-using Portable.Graphics;
 
 namespace Infragistics.Scheduler.Core
 {

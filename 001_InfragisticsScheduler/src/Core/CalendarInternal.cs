@@ -28,6 +28,8 @@ namespace Infragistics.Scheduler.Core
         NavigationHeader,
 
         ScrollArea,
+
+        RightMargin,
     }
 
 

@@ -135,12 +135,12 @@ namespace Infragistics.Scheduler.Core
 					// Days per page depend on the scheduler's current view mode, not the ViewMode
 					// stored here. The selected date is captured when the manager is built and is
 					// not followed afterwards.
-					this._activityPageManager = new DWActivityPageManager(this.ActivityColumnSetManager,
-						this.Scheduler.ViewMode == SchedulerViewMode.DayView ? this.DaysPerPage : this.Scheduler.WeekViewDaysResolved,
-						this.Scheduler.SelectedDate,
-						this.DateRange,
-						this.DateTimeFormatProvider,
-						this.OverallPageWidth);
+					if (this.Scheduler.ViewMode == SchedulerViewMode.DayView)
+						this._activityPageManager = new DWActivityPageManager(this.ActivityColumnSetManager, this.DaysPerPage,
+							this.Scheduler.SelectedDate, this.DateRange, this.DateTimeFormatProvider, this.OverallPageWidth);
+					else
+						this._activityPageManager = new DWActivityPageManager(this.ActivityColumnSetManager, this.Scheduler.WeekViewDaysResolved,
+							this.Scheduler.SelectedDate, this.DateRange, this.DateTimeFormatProvider, this.OverallPageWidth);
 				}
 
 				return _activityPageManager;

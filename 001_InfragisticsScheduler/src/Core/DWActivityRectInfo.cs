@@ -1,5 +1,4 @@
 using System;
-using Infragistics.Controls.Schedules;
 using Infragistics.Portable;
 
 namespace Infragistics.Scheduler.Core

@@ -1,8 +1,4 @@
 using Infragistics.Portable;
-using Infragistics.Portable.Core;
-using Infragistics.Portable.Core.Controller;
-using Infragistics.Portable.Core.Model;
-using Infragistics.Portable.Core.Utilities;
 using Infragistics.Portable.VisualData;
 
 namespace Infragistics.Scheduler.Core

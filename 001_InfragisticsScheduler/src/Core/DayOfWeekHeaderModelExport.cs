@@ -1,7 +1,3 @@
-using Infragistics.Portable.Core.Serialization;
-using Infragistics.Portable.Core;
-using Infragistics.Portable.Serialization;
-using Infragistics.Portable.Core.Controller;
 using Infragistics.Portable.Graphics;
 using Infragistics.Portable.VisualData;
 using System;

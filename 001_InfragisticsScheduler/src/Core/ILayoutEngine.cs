@@ -1,4 +1,3 @@
-using Infragistics.Scheduler.Core.Rendering;
 using System;
 
 namespace Infragistics.Scheduler.Core

@@ -1,17 +1,8 @@
 using Infragistics.Core;
-using Infragistics.Core.Controllers;
-using Infragistics.Core.Graphics;
-using Infragistics.Core.Layouts;
-using Infragistics.Portable.Decorators.Event;
-using Infragistics.Portable.Decorators;
 using Infragistics.Portable.Graphics;
 using Infragistics.Scheduler.Core;
-using Infragistics.Scheduler.Core.DataSource.Setting;
-using Infragistics.Scheduler.Core.Layout;
-using Infragistics.Scheduler.Core.Services;
 using Infragistics.Scheduler.Data;
 using Infragistics.Scheduler.DataSource;
-using Infragistics.Scheduler.Event;
 
 namespace Infragistics.Scheduler.Core
 {

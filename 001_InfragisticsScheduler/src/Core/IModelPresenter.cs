@@ -1,5 +1,3 @@
-using Infragistics.Scheduler.Core.Layout;
-using Infragistics.Scheduler.Core.Rendering;
 
 namespace Infragistics.Scheduler.Core
 {

@@ -1,11 +1,5 @@
-using Infragistics.Util;
-using Infragistics.Core.Graphics;
-using Infragistics.Core.Layout;
-using Infragistics.Core.Layouts;
 using Infragistics.Scheduler.Data;
 using Infragistics.Scheduler.DataSource;
-using Infragistics.Scheduler.Core.Layout;
-using Infragistics.Portable.Decorators;
 using Infragistics.Portable.Graphics;
 
 namespace Infragistics.Scheduler.Core

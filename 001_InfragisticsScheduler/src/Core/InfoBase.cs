@@ -27,7 +27,6 @@ namespace Infragistics.Scheduler.Core
 
 		#region Fields (2)
 
-		private CalendarModel _calendarModel;
 
 		private Scheduler scheduler;
 

@@ -1,9 +1,7 @@
 namespace Infragistics.Scheduler.Core {
     using Infragistics;
     using Infragistics.Core;
-    using Infragistics.Core.DataVisualization;
     using Infragistics.Portable;
-    using Infragistics.Portable.Api;
     using Infragistics.Portable.Components;
     using Infragistics.Portable.Components.UI;
     using Infragistics.Portable.Graphics.Media;
@@ -881,7 +879,7 @@ namespace Infragistics.Scheduler.Core {
         {
             get
             {
-                if ((this.WeekViewDisplayMode == WeekViewDisplayMode.Weekdays))
+                if ((this.WeekViewDisplayMode == WeekViewDisplayMode.WorkingDaysOnly))
                 {
                     return WorkingHourHelper.GetWorkdays(this, false, this.ResourcesResolved, true).ToArray();
                 }
@@ -974,7 +972,7 @@ namespace Infragistics.Scheduler.Core {
             this.SelectedDate = date.Date;
             ViewModeInternal viewModeInternal = SchedulerViewModeManager.ViewModeInternalFromViewModePublic(viewMode);
             Infragistics.Portable.Point newScrollOffset = visualModelMonthView.GetScrollOffsetOfDate(this.MonthViewScrollDirection, date);
-            if ((this.MonthViewScrollDirection == ScrollDirection.Vertical))
+            if ((this.MonthViewScrollDirection == SchedulerViewScrollDirection.Vertical))
             {
                 if ((newScrollOffset.Y < visualModelMonthView.ScrollAreaActualVisibleTop))
                 {

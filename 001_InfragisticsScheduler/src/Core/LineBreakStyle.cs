@@ -1,6 +1,5 @@
 using Infragistics.Scheduler.Data;
 using Infragistics.Scheduler;
-using Infragistics.Scheduler.Data.Templating;
 using Infragistics.Scheduler.Core;
 
 namespace Infragistics.Scheduler.Core

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Infragistics.Portable;
-using Infragistics.Portable.Base;
 using Infragistics.Portable.Runtime;
-using Infragistics.Portable.Runtime.Attributes;
-using Infragistics.Portable.Scheduler;
 using Infragistics.Portable.Graphics;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.Services;
 using Infragistics.Portable.VisualData;
 namespace Infragistics.Scheduler.Core
 {

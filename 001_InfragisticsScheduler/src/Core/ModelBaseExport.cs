@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Infragistics.Controls.Charts;
 using Infragistics.Portable.VisualData;
 using Infragistics.Core;
 using Infragistics.Portable;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Infragistics.Scheduler.Primitives;
 
 using System;
 

@@ -1,4 +1,3 @@
-using Infragistics.Scheduler.Primitives;
 
 namespace Infragistics.Scheduler.Core
 {

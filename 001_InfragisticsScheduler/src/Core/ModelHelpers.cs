@@ -2,7 +2,6 @@ using Infragistics.Layout;
 using Infragistics.Portable;
 using Infragistics.Portable.Components.UI;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.System.Collections.Generic;
 
 namespace Infragistics.Scheduler.Core
 {
@@ -122,7 +121,7 @@ namespace Infragistics.Scheduler.Core
 
 		internal static TextModel PrepareTextModelForNavigationHeaderNavigationButton(Scheduler scheduler, VisibilityEngine visibilityEngine, NavigationHeaderButtonType buttonType, FontInfo buttonTextFontInfo, Brush dateTextBrush, VisualModel visualModel, SchedulerLayer desiredLayer, SpatialEngine spatialEngine)
 		{
-			SchedulerElementRole elementRole = (buttonType == NavigationHeaderButtonType.NavigatePrevious ? SchedulerElementRole.NavigationHeaderButtonNavigatePrevious : SchedulerElementRole.NavigationHeaderButtonNavigateNext);
+			SchedulerElementRole elementRole = (buttonType == NavigationHeaderButtonType.NavigatePrevious ? SchedulerElementRole.NavigationHeaderNavigatePreviousButton : SchedulerElementRole.NavigationHeaderNavigateNextButton);
 			object reuseValue = null;
 
 			ModelPath path = new ModelPath(ModelType.Text, elementRole);

@@ -1,5 +1,4 @@
 using System;
-using Infragistics.Scheduler.Primitives;
 
 namespace Infragistics.Scheduler.Core
 {

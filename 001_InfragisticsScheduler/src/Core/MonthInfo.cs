@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Infragistics.Scheduler.Core;
 using Infragistics.Scheduler;
-using Infragistics.Controls.Schedules;
 using System.Diagnostics;
 using Infragistics.Portable;
 using Infragistics.Core;

@@ -1,11 +1,5 @@
 using Infragistics.Core;
-using Infragistics.Core.Graphics;
-using Infragistics.Core.Layout;
-using Infragistics.Core.Layouts;
 using Infragistics.Scheduler.Core;
-using Infragistics.Scheduler.Core.FileLog;
-using Infragistics.Scheduler.Core.Layout;
-using Infragistics.Scheduler.Core.Services;
 using Infragistics.Scheduler.Data;
 using Infragistics.Scheduler.DataSource;
 
@@ -34,7 +28,12 @@ namespace Infragistics.Scheduler.Core
         /// <summary>
         /// By default, month calendar is the paged scroll mode.
         /// </summary>
-        Paged
+        Paged,
+
+        /// <summary>
+        /// Quarter view; like <see cref="Paged"/>, a month is limited to the viewport extent.
+        /// </summary>
+        QuarterView
     }
     #endregion //MonthViewScrollMode
 

@@ -1,9 +1,4 @@
-using Infragistics.Controls.Schedules.Primitives;
-using t = Infragistics.Portable.Color;
 using Infragistics.Portable;
-using Infragistics.Controls.Schedules;
-using Infragistics.Scheduler.Primitives;
-using UIColor = Infragistics.Portable.Color;
 
 namespace Infragistics.Scheduler.Core
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Infragistics.Scheduler.Primitives;
 
 namespace Infragistics.Scheduler.Core
 {

@@ -4,10 +4,7 @@ using Infragistics.Portable;
 using Infragistics.Portable.Graphics;
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Components.UI;
-using Infragistics.Portable.Geometry;
-using Infragistics.Portable.Recurrence;
 using System;
-using Infragistics.Shared;
 using Infragistics.Portable.Components;
 namespace Infragistics.Scheduler.Core
 {
@@ -27,7 +24,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewAppointmentBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.DayViewAppointmentBackgroundBrushPropertyName, oldValue, _dayViewAppointmentBackgroundBrush);
+					this.OnPropertyChanged(DayViewAppointmentBackgroundBrushPropertyName, oldValue, _dayViewAppointmentBackgroundBrush);
 				}
 			}
 		}
@@ -43,7 +40,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewAppointmentLocationBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.DayViewAppointmentLocationBackgroundBrushPropertyName, oldValue, _dayViewAppointmentLocationBackgroundBrush);
+					this.OnPropertyChanged(DayViewAppointmentLocationBackgroundBrushPropertyName, oldValue, _dayViewAppointmentLocationBackgroundBrush);
 				}
 			}
 		}
@@ -60,7 +57,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewAppointmentLocationFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.DayViewAppointmentLocationFontInfoPropertyName, oldValue, _dayViewAppointmentLocationFontInfo);
+					this.OnPropertyChanged(DayViewAppointmentLocationFontInfoPropertyName, oldValue, _dayViewAppointmentLocationFontInfo);
 				}
 			}
 		}
@@ -76,7 +73,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewAppointmentLocationTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.DayViewAppointmentLocationTextBrushPropertyName, oldValue, _dayViewAppointmentLocationTextBrush);
+					this.OnPropertyChanged(DayViewAppointmentLocationTextBrushPropertyName, oldValue, _dayViewAppointmentLocationTextBrush);
 				}
 			}
 		}
@@ -92,7 +89,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewAppointmentSubjectBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.DayViewAppointmentSubjectBackgroundBrushPropertyName, oldValue, _dayViewAppointmentSubjectBackgroundBrush);
+					this.OnPropertyChanged(DayViewAppointmentSubjectBackgroundBrushPropertyName, oldValue, _dayViewAppointmentSubjectBackgroundBrush);
 				}
 			}
 		}
@@ -109,7 +106,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewAppointmentSubjectFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.DayViewAppointmentSubjectFontInfoPropertyName, oldValue, _dayViewAppointmentSubjectFontInfo);
+					this.OnPropertyChanged(DayViewAppointmentSubjectFontInfoPropertyName, oldValue, _dayViewAppointmentSubjectFontInfo);
 				}
 			}
 		}
@@ -125,7 +122,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewAppointmentSubjectTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.DayViewAppointmentSubjectTextBrushPropertyName, oldValue, _dayViewAppointmentSubjectTextBrush);
+					this.OnPropertyChanged(DayViewAppointmentSubjectTextBrushPropertyName, oldValue, _dayViewAppointmentSubjectTextBrush);
 				}
 			}
 		}
@@ -141,7 +138,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.DayViewBackgroundBrushPropertyName, oldValue, _dayViewBackgroundBrush);
+					this.OnPropertyChanged(DayViewBackgroundBrushPropertyName, oldValue, _dayViewBackgroundBrush);
 				}
 			}
 		}
@@ -158,7 +155,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewNavigationHeaderDateFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.DayViewNavigationHeaderDateFontInfoPropertyName, oldValue, _dayViewNavigationHeaderDateFontInfo);
+					this.OnPropertyChanged(DayViewNavigationHeaderDateFontInfoPropertyName, oldValue, _dayViewNavigationHeaderDateFontInfo);
 				}
 			}
 		}
@@ -174,7 +171,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewNavigationHeaderDateTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.DayViewNavigationHeaderDateTextBrushPropertyName, oldValue, _dayViewNavigationHeaderDateTextBrush);
+					this.OnPropertyChanged(DayViewNavigationHeaderDateTextBrushPropertyName, oldValue, _dayViewNavigationHeaderDateTextBrush);
 				}
 			}
 		}
@@ -190,7 +187,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _dayViewNumberOfDays)
 				{
 					
-					this.OnPropertyChanged(this.DayViewNumberOfDaysPropertyName, oldValue, _dayViewNumberOfDays);
+					this.OnPropertyChanged(DayViewNumberOfDaysPropertyName, oldValue, _dayViewNumberOfDays);
 				}
 			}
 		}
@@ -207,7 +204,7 @@ namespace Infragistics.Scheduler.Core
 				{
 					this.DateTimeFormatProvider.FirstDayOfWeekOverride = _firstDayOfWeekOverride;
 					
-					this.OnPropertyChanged(this.FirstDayOfWeekOverridePropertyName, oldValue, _firstDayOfWeekOverride);
+					this.OnPropertyChanged(FirstDayOfWeekOverridePropertyName, oldValue, _firstDayOfWeekOverride);
 				}
 			}
 		}
@@ -224,7 +221,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _maximumDate)
 				{
 					
-					this.OnPropertyChanged(this.MaximumDatePropertyName, oldValue, _maximumDate);
+					this.OnPropertyChanged(MaximumDatePropertyName, oldValue, _maximumDate);
 				}
 			}
 		}
@@ -246,7 +243,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _minimumDate)
 				{
 					
-					this.OnPropertyChanged(this.MinimumDatePropertyName, oldValue, _minimumDate);
+					this.OnPropertyChanged(MinimumDatePropertyName, oldValue, _minimumDate);
 				}
 			}
 		}
@@ -267,7 +264,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayActivityIndicatorBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayActivityIndicatorBrushPropertyName, oldValue, _monthViewDayActivityIndicatorBrush);
+					this.OnPropertyChanged(MonthViewDayActivityIndicatorBrushPropertyName, oldValue, _monthViewDayActivityIndicatorBrush);
 				}
 			}
 		}
@@ -283,7 +280,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewAgendaVisibility)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewAgendaVisibilityPropertyName, oldValue, _monthViewAgendaVisibility);
+					this.OnPropertyChanged(MonthViewAgendaVisibilityPropertyName, oldValue, _monthViewAgendaVisibility);
 				}
 			}
 		}
@@ -300,7 +297,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewAppointmentFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewAppointmentFontInfoPropertyName, oldValue, _monthViewAppointmentFontInfo);
+					this.OnPropertyChanged(MonthViewAppointmentFontInfoPropertyName, oldValue, _monthViewAppointmentFontInfo);
 				}
 			}
 		}
@@ -316,7 +313,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewBackgroundBrushPropertyName, oldValue, _monthViewBackgroundBrush);
+					this.OnPropertyChanged(MonthViewBackgroundBrushPropertyName, oldValue, _monthViewBackgroundBrush);
 				}
 			}
 		}
@@ -332,7 +329,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayContentDisplayMode)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayContentDisplayModePropertyName, oldValue, _monthViewDayContentDisplayMode);
+					this.OnPropertyChanged(MonthViewDayContentDisplayModePropertyName, oldValue, _monthViewDayContentDisplayMode);
 				}
 			}
 		}
@@ -348,7 +345,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayBackgroundBrushPropertyName, oldValue, _monthViewDayBackgroundBrush);
+					this.OnPropertyChanged(MonthViewDayBackgroundBrushPropertyName, oldValue, _monthViewDayBackgroundBrush);
 				}
 			}
 		}
@@ -365,7 +362,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayFontInfoPropertyName, oldValue, _monthViewDayFontInfo);
+					this.OnPropertyChanged(MonthViewDayFontInfoPropertyName, oldValue, _monthViewDayFontInfo);
 				}
 			}
 		}
@@ -381,7 +378,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayTextBrushPropertyName, oldValue, _monthViewDayTextBrush);
+					this.OnPropertyChanged(MonthViewDayTextBrushPropertyName, oldValue, _monthViewDayTextBrush);
 				}
 			}
 		}
@@ -397,7 +394,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayOfWeekHeaderBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayOfWeekHeaderBackgroundBrushPropertyName, oldValue, _monthViewDayOfWeekHeaderBackgroundBrush);
+					this.OnPropertyChanged(MonthViewDayOfWeekHeaderBackgroundBrushPropertyName, oldValue, _monthViewDayOfWeekHeaderBackgroundBrush);
 				}
 			}
 		}
@@ -414,7 +411,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayOfWeekHeaderFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayOfWeekHeaderFontInfoPropertyName, oldValue, _monthViewDayOfWeekHeaderFontInfo);
+					this.OnPropertyChanged(MonthViewDayOfWeekHeaderFontInfoPropertyName, oldValue, _monthViewDayOfWeekHeaderFontInfo);
 				}
 			}
 		}
@@ -431,7 +428,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayOfWeekHeaderMargin)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayOfWeekHeaderMarginPropertyName, oldValue, _monthViewDayOfWeekHeaderMargin);
+					this.OnPropertyChanged(MonthViewDayOfWeekHeaderMarginPropertyName, oldValue, _monthViewDayOfWeekHeaderMargin);
 				}
 			}
 		}
@@ -451,7 +448,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayOfWeekHeaderTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayOfWeekHeaderTextBrushPropertyName, oldValue, _monthViewDayOfWeekHeaderTextBrush);
+					this.OnPropertyChanged(MonthViewDayOfWeekHeaderTextBrushPropertyName, oldValue, _monthViewDayOfWeekHeaderTextBrush);
 				}
 			}
 		}
@@ -467,7 +464,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewDayOfWeekHeaderVisibility)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewDayOfWeekHeaderVisibilityPropertyName, oldValue, _monthViewDayOfWeekHeaderVisibility);
+					this.OnPropertyChanged(MonthViewDayOfWeekHeaderVisibilityPropertyName, oldValue, _monthViewDayOfWeekHeaderVisibility);
 				}
 			}
 		}
@@ -483,7 +480,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewHorizontalSeparatorVisibility)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewHorizontalSeparatorVisibilityPropertyName, oldValue, _monthViewHorizontalSeparatorVisibility);
+					this.OnPropertyChanged(MonthViewHorizontalSeparatorVisibilityPropertyName, oldValue, _monthViewHorizontalSeparatorVisibility);
 				}
 			}
 		}
@@ -499,7 +496,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewInterMonthSpacing)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewInterMonthSpacingPropertyName, oldValue, _monthViewInterMonthSpacing);
+					this.OnPropertyChanged(MonthViewInterMonthSpacingPropertyName, oldValue, _monthViewInterMonthSpacing);
 				}
 			}
 		}
@@ -515,7 +512,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewLeadingDayBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewLeadingDayBackgroundBrushPropertyName, oldValue, _monthViewLeadingDayBackgroundBrush);
+					this.OnPropertyChanged(MonthViewLeadingDayBackgroundBrushPropertyName, oldValue, _monthViewLeadingDayBackgroundBrush);
 				}
 			}
 		}
@@ -532,7 +529,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewLeadingDayFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewLeadingDayFontInfoPropertyName, oldValue, _monthViewLeadingDayFontInfo);
+					this.OnPropertyChanged(MonthViewLeadingDayFontInfoPropertyName, oldValue, _monthViewLeadingDayFontInfo);
 				}
 			}
 		}
@@ -548,7 +545,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewLeadingDayTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewLeadingDayTextBrushPropertyName, oldValue, _monthViewLeadingDayTextBrush);
+					this.OnPropertyChanged(MonthViewLeadingDayTextBrushPropertyName, oldValue, _monthViewLeadingDayTextBrush);
 				}
 			}
 		}
@@ -564,7 +561,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewLeadingDayVisibility)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewLeadingDayVisibilityPropertyName, oldValue, _monthViewLeadingDayVisibility);
+					this.OnPropertyChanged(MonthViewLeadingDayVisibilityPropertyName, oldValue, _monthViewLeadingDayVisibility);
 				}
 			}
 		}
@@ -580,7 +577,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNameBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNameBackgroundBrushPropertyName, oldValue, _monthViewNameBackgroundBrush);
+					this.OnPropertyChanged(MonthViewNameBackgroundBrushPropertyName, oldValue, _monthViewNameBackgroundBrush);
 				}
 			}
 		}
@@ -596,7 +593,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNameSeparatorLineBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNameSeparatorLineBrushPropertyName, oldValue, _monthViewNameSeparatorLineBrush);
+					this.OnPropertyChanged(MonthViewNameSeparatorLineBrushPropertyName, oldValue, _monthViewNameSeparatorLineBrush);
 				}
 			}
 		}
@@ -612,7 +609,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNameTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNameTextBrushPropertyName, oldValue, _monthViewNameTextBrush);
+					this.OnPropertyChanged(MonthViewNameTextBrushPropertyName, oldValue, _monthViewNameTextBrush);
 				}
 			}
 		}
@@ -629,7 +626,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNameFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNameFontInfoPropertyName, oldValue, _monthViewNameFontInfo);
+					this.OnPropertyChanged(MonthViewNameFontInfoPropertyName, oldValue, _monthViewNameFontInfo);
 				}
 			}
 		}
@@ -646,7 +643,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNameMargin)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNameMarginPropertyName, oldValue, _monthViewNameMargin);
+					this.OnPropertyChanged(MonthViewNameMarginPropertyName, oldValue, _monthViewNameMargin);
 				}
 			}
 		}
@@ -666,7 +663,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNameVisibility)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNameVisibilityPropertyName, oldValue, _monthViewNameVisibility);
+					this.OnPropertyChanged(MonthViewNameVisibilityPropertyName, oldValue, _monthViewNameVisibility);
 				}
 			}
 		}
@@ -683,7 +680,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNavigationHeaderDateFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNavigationHeaderDateFontInfoPropertyName, oldValue, _monthViewNavigationHeaderDateFontInfo);
+					this.OnPropertyChanged(MonthViewNavigationHeaderDateFontInfoPropertyName, oldValue, _monthViewNavigationHeaderDateFontInfo);
 				}
 			}
 		}
@@ -699,7 +696,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewNavigationHeaderDateTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewNavigationHeaderDateTextBrushPropertyName, oldValue, _monthViewNavigationHeaderDateTextBrush);
+					this.OnPropertyChanged(MonthViewNavigationHeaderDateTextBrushPropertyName, oldValue, _monthViewNavigationHeaderDateTextBrush);
 				}
 			}
 		}
@@ -715,7 +712,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewScrollDirection)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewScrollDirectionPropertyName, oldValue, _monthViewScrollDirection);
+					this.OnPropertyChanged(MonthViewScrollDirectionPropertyName, oldValue, _monthViewScrollDirection);
 				}
 			}
 		}
@@ -731,7 +728,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewScrollMode)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewScrollModePropertyName, oldValue, _monthViewScrollMode);
+					this.OnPropertyChanged(MonthViewScrollModePropertyName, oldValue, _monthViewScrollMode);
 				}
 			}
 		}
@@ -747,7 +744,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewSelectedDayBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewSelectedDayBackgroundBrushPropertyName, oldValue, _monthViewSelectedDayBackgroundBrush);
+					this.OnPropertyChanged(MonthViewSelectedDayBackgroundBrushPropertyName, oldValue, _monthViewSelectedDayBackgroundBrush);
 				}
 			}
 		}
@@ -763,7 +760,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewSelectedDayTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewSelectedDayTextBrushPropertyName, oldValue, _monthViewSelectedDayTextBrush);
+					this.OnPropertyChanged(MonthViewSelectedDayTextBrushPropertyName, oldValue, _monthViewSelectedDayTextBrush);
 				}
 			}
 		}
@@ -779,7 +776,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewSeparatorLineBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewSeparatorLineBrushPropertyName, oldValue, _monthViewSeparatorLineBrush);
+					this.OnPropertyChanged(MonthViewSeparatorLineBrushPropertyName, oldValue, _monthViewSeparatorLineBrush);
 				}
 			}
 		}
@@ -795,7 +792,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewTodayHighlightBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewTodayHighlightBrushPropertyName, oldValue, _monthViewTodayHighlightBrush);
+					this.OnPropertyChanged(MonthViewTodayHighlightBrushPropertyName, oldValue, _monthViewTodayHighlightBrush);
 				}
 			}
 		}
@@ -811,7 +808,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewTodayTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewTodayTextBrushPropertyName, oldValue, _monthViewTodayTextBrush);
+					this.OnPropertyChanged(MonthViewTodayTextBrushPropertyName, oldValue, _monthViewTodayTextBrush);
 				}
 			}
 		}
@@ -827,7 +824,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewTrailingDayBackgroundBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewTrailingDayBackgroundBrushPropertyName, oldValue, _monthViewTrailingDayBackgroundBrush);
+					this.OnPropertyChanged(MonthViewTrailingDayBackgroundBrushPropertyName, oldValue, _monthViewTrailingDayBackgroundBrush);
 				}
 			}
 		}
@@ -844,7 +841,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewTrailingDayFontInfo)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewTrailingDayFontInfoPropertyName, oldValue, _monthViewTrailingDayFontInfo);
+					this.OnPropertyChanged(MonthViewTrailingDayFontInfoPropertyName, oldValue, _monthViewTrailingDayFontInfo);
 				}
 			}
 		}
@@ -860,7 +857,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewTrailingDayTextBrush)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewTrailingDayTextBrushPropertyName, oldValue, _monthViewTrailingDayTextBrush);
+					this.OnPropertyChanged(MonthViewTrailingDayTextBrushPropertyName, oldValue, _monthViewTrailingDayTextBrush);
 				}
 			}
 		}
@@ -876,7 +873,7 @@ namespace Infragistics.Scheduler.Core
 				if(oldValue != _monthViewTrailingDayVisibility)
 				{
 					
-					this.OnPropertyChanged(this.MonthViewTrailingDayVisibilityPropertyName, oldValue, _monthViewTrailingDayVisibility);
+					this.OnPropertyChanged(MonthViewTrailingDayVisibilityPropertyName, oldValue, _monthViewTrailingDayVisibility);
 				}
 			}
 		}

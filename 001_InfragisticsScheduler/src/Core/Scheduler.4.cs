@@ -1,15 +1,10 @@
 using System;
 using Infragistics.Portable.Components;
 using Infragistics.Portable.Components.UI;
-using Infragistics.Portable.Components.UI.Text;
-using Infragistics.Portable.Components.UI.Internal;
 using Infragistics.Portable.Runtime;
 using System.Diagnostics;
-using Infragistics.Portable.Components.Text;
 using Infragistics.Scheduler.Data;
-using Infragistics.Portable.Components.ComponentModel;
 using System.Collections.Generic;
-using Infragistics.Portable.Components.Collections;
 using Infragistics.Scheduler.DataSource;
 
 namespace Infragistics.Scheduler.Core

@@ -110,9 +110,9 @@ namespace Infragistics.Scheduler.Core
                             {
                                 // only process when the direction actually changed
                                 SchedulerViewModeInfo monthViewInfo = this._viewModeManager.GetViewModeInfo(SchedulerViewMode.MonthView);
-                                if (this.ScrollDirectionsAreEqual(this.MonthViewScrollDirection, monthViewInfo.ScrollDirection) == false)
+                                if (ScrollDirectionsAreEqual(this.MonthViewScrollDirection, monthViewInfo.ScrollDirection) == false)
                                 {
-                                    monthViewInfo.ScrollDirection = this.ScrollDirectionInternalFromScrollDirection(this.MonthViewScrollDirection);
+                                    monthViewInfo.ScrollDirection = ScrollDirectionInternalFromScrollDirection(this.MonthViewScrollDirection);
                                     this.NativeViewResolved.OnScrollDirectionChanged(SchedulerViewModeManager.ViewModeInternalFromViewModePublic(SchedulerViewMode.MonthView), monthViewInfo.ScrollDirection);
                                     this._pendingMonthViewScrollToDate = GetMonthViewScrollToDate();
                                 }
@@ -352,7 +352,7 @@ namespace Infragistics.Scheduler.Core
                             else if (propertyName == ViewSplitOrientationModePropertyName &&
                                 this.ViewSplitOrientationMode == SchedulerViewSplitOrientationMode.Auto)
                             {
-                                this.EvaluateAspectRatioForViewSplitOrientationChange(fForceChange: false);
+                                this.EvaluateAspectRatioForViewSplitOrientationChange(force: false);
                             }
                         }
                         if (this._viewModeManager.ContainsViewMode(SchedulerViewMode.MonthView) &&

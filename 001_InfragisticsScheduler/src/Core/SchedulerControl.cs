@@ -1,8 +1,5 @@
 using Infragistics.Core;
-using Infragistics.Core.Graphics;
-using Infragistics.Core.Serialization;
 using Infragistics.Portable.Runtime;
-using Infragistics.Scheduler.Core.Exceptions;
 using Infragistics.Scheduler.Data;
 using System;
 
@@ -476,7 +473,12 @@ namespace Infragistics.Scheduler.Core
         /// <summary>
         /// Content of <see cref="WorkingHoursOnly"/> and non-working hours.
         /// </summary>
-        WorkingHoursAndNonWorkingHours
+        WorkingHoursAndNonWorkingHours,
+
+        /// <summary>
+        /// The working hours of the active resource.
+        /// </summary>
+        ActiveResource
     } 
     #endregion //WorkingHoursDisplayMode
 
@@ -523,7 +525,12 @@ namespace Infragistics.Scheduler.Core
         /// Infinite scroll direction on both axes
         /// </summary>
         /// <remarks>For Month View this would be 'infinite report' (SequentialInfinite).</remarks>
-        Both
+        Both,
+
+        /// <summary>
+        /// No scrolling
+        /// </summary>
+        None
     }
     #endregion //ScrollDirectionInternal
 

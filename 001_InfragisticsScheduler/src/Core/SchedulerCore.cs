@@ -1,26 +1,11 @@
-using Infragistics.Portable.Profiling;
-using Infragistics.Controls;
 using Infragistics.Portable; 
 using Infragistics.Portable.Components; 
-using Infragistics.Components.Shared; 
 using Infragistics.Portable.Components.UI; 
-using Infragistics.Components.UI; 
-using Infragistics.Portable.Components.UI.Data; 
-using Infragistics.Components.UI.Data; 
-using Infragistics.Portable.Components.UI.Tooltips; 
-using Infragistics.Components.UI.Tooltips; 
-using Infragistics.Portable.Components.UI.Data.JIT; 
-using Infragistics.Components.UI.Data.JIT; 
-using Infragistics.Portable.Layout; 
 using Infragistics.Layout; 
 using Infragistics.Portable.Graphics.Media; 
-using Infragistics.Graphics.Media; 
-using Infragistics.Portable.Points; 
-using Infragistics.Points;
 using Infragistics.Portable.Runtime;
 using Infragistics.Scheduler;
 using Infragistics.Scheduler.DataSource;
-using Infragistics.Scheduler.Reminders;
 
 
 namespace Infragistics.Scheduler.Core

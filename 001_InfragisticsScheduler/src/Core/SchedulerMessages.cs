@@ -1,6 +1,4 @@
 using Infragistics.Core;
-using Infragistics.Core.Graphics;
-using Infragistics.Core.Layouts;
 using Infragistics.Portable.Graphics;
 using Infragistics.Portable.Runtime;
 using Infragistics.Scheduler.Core;

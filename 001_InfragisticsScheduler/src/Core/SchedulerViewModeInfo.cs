@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Infragistics.Layout;
 using Infragistics.Portable;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.System.Collections.Generic;
 
 namespace Infragistics.Scheduler.Core
 {

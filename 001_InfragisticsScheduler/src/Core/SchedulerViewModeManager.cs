@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Infragistics.Layout;
 using Infragistics.Portable;
-using Infragistics.Portable.System.Collections.Generic;
 
 namespace Infragistics.Scheduler.Core
 {

@@ -1,16 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Infragistics.Portable.Input;
-using Infragistics.Portable.Core.Controller;
 using Infragistics.Portable;
-using Infragistics.Portable.Core.Model;
-using Infragistics.Portable.Core;
 using Infragistics.Portable.Graphics;
 using Infragistics.Portable.VisualData;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.Core.Utilities;
-using Infragistics.Portable.Core.Serialization;
 
 namespace Infragistics.Scheduler.Core
 {

@@ -1,7 +1,4 @@
-using Infragistics.Portable.Core.Controller;
 using Infragistics.Portable;
-using Infragistics.Portable.Core.Serialization;
-using Infragistics.Portable.Serialization;
 
 namespace Infragistics.Scheduler.Core
 {

@@ -1,6 +1,4 @@
 using Infragistics.Portable;
-using Infragistics.Portable.Core.Controller;
-using Infragistics.Portable.Core;
 using Infragistics.Portable.Graphics;
 using Infragistics.Portable.VisualData;
 using Infragistics.Portable.Graphics.Media;

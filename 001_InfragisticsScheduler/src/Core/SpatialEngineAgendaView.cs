@@ -107,7 +107,7 @@ namespace Infragistics.Scheduler.Core
                 tmpScope != _currAgendaAppointmentScope && this.Scheduler.IsDisplayingMonthViewAndAgendaView ||
                 (newDayHeaderMargin != _currDayHeaderMargin))
             {                
-                if ((tmpScope == AgendaViewAppointmentScope.Day) || (!this.Scheduler.IsDisplayingMonthViewAndAgendaView))
+                if ((tmpScope == AgendaViewAppointmentScope.OnlyAppointmentsForSelectedDate) || (!this.Scheduler.IsDisplayingMonthViewAndAgendaView))
                 {                    
                     string tmpTextMetrics = agendaInfo.FormatDayOfWeekAndAndDate(visualModel.MinimumDate);
                     Size tmpSizeMetrics = nativeView.MeasureString(tmpTextMetrics, value_dayHeaderFontInfo, SchedulerElementRole.AgendaViewDayHeader, 0);

@@ -1,14 +1,8 @@
 using System;
 using Infragistics.Portable;
-using Infragistics.Portable.Core;
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Components.UI;
-using Infragistics.Portable.Components.UI.Collections;
-using Infragistics.Portable.Components.UI.Value;
-using Infragistics.Portable.Components.UI.Layouts;
-using Infragistics.Portable.Components.UI.Layouts.Interfaces;
 using Infragistics.Portable.Components;
-using Infragistics.Portable.Collections;
 using Infragistics.Core;
 using Infragistics.Portable.Graphics;
 using Infragistics.Layout;
@@ -41,6 +35,9 @@ namespace Infragistics.Scheduler.Core
         internal const int MONTHVIEW_NAME_SEPARATORLINE_HEIGHT = 2;
         internal const int MONTHVIEW_NAME_SEPARATORLINE_MARGIN_TOP = 12;
         internal const int MONTHVIEW_NAME_SEPARATORLINE_MARGIN_BOTTOM = 10;
+        // month extent used where the month size leaves it open (-1)
+        internal const double DEFAULT_MONTHWIDTH_BEST_EFFORT = 400;
+        internal const double DEFAULT_MONTHHEIGHT_BEST_EFFORT = 400;
         int _currMonthNameAreaHeight;
         int _currMonthNameTextHeight;
         int _currMonthNameSeparatorHeight;
@@ -137,7 +134,7 @@ namespace Infragistics.Scheduler.Core
                     if ( currMonthNameVisibility == Visibility.Visible )
                     {
                         string formattedYearMonth = monthInfo.GetFormattedYearMonth( visualModel.MinimumDate );
-                        var ms = nativeView.MeasureString( formattedYearMonth, monthViewNameFontInfo, SchedulerElementRole.MonthViewMonthHeader, null );
+                        var ms = nativeView.MeasureString( formattedYearMonth, monthViewNameFontInfo, SchedulerElementRole.MonthViewMonthHeader, 0 );
                         _currMonthNameTextHeight = (int)ms.Height + (int)currMonthNameMargin.Top + (int)currMonthNameMargin.Bottom;
 
                         _currMonthNameSeparatorHeight = this.MonthNameSeparatorLineHeight
@@ -168,9 +165,9 @@ namespace Infragistics.Scheduler.Core
 
                     if ( currDayOfWeekHeaderVisibility == Visibility.Visible )
                     {
-                        _currDayOfWeekHeaderSizeShortest = nativeView.MeasureString( monthInfo.GetLongestDayName( DayOfWeekFormat.Shortest ) + "  ", monthViewDayOfWeekHeaderFontInfo, SchedulerElementRole.MonthViewDayOfWeekHeader, null );
-                        _currDayOfWeekHeaderSizeAbbreviated = nativeView.MeasureString( monthInfo.GetLongestDayName( DayOfWeekFormat.Abbreviated ) + "  ", monthViewDayOfWeekHeaderFontInfo, SchedulerElementRole.MonthViewDayOfWeekHeader, null );
-                        _currDayOfWeekHeaderSizeFull = nativeView.MeasureString( monthInfo.GetLongestDayName( DayOfWeekFormat.Full ) + "  ", monthViewDayOfWeekHeaderFontInfo, SchedulerElementRole.MonthViewDayOfWeekHeader, null );
+                        _currDayOfWeekHeaderSizeShortest = nativeView.MeasureString( monthInfo.GetLongestDayName( DayOfWeekFormat.Shortest ) + "  ", monthViewDayOfWeekHeaderFontInfo, SchedulerElementRole.MonthViewDayOfWeekHeader, 0 );
+                        _currDayOfWeekHeaderSizeAbbreviated = nativeView.MeasureString( monthInfo.GetLongestDayName( DayOfWeekFormat.Abbreviated ) + "  ", monthViewDayOfWeekHeaderFontInfo, SchedulerElementRole.MonthViewDayOfWeekHeader, 0 );
+                        _currDayOfWeekHeaderSizeFull = nativeView.MeasureString( monthInfo.GetLongestDayName( DayOfWeekFormat.Full ) + "  ", monthViewDayOfWeekHeaderFontInfo, SchedulerElementRole.MonthViewDayOfWeekHeader, 0 );
 
                         _currDayOfWeekHeaderHeight = (int)_currDayOfWeekHeaderSizeFull.Height + (int)monthViewDayOfWeekHeaderMargin.Top + (int)monthViewDayOfWeekHeaderMargin.Bottom;
                     }
@@ -192,7 +189,7 @@ namespace Infragistics.Scheduler.Core
                     _currWeekNumberVisibility = currWeekNumberVisibility;
                     if ( currWeekNumberVisibility == Visibility.Visible )
                     {
-                        _currWeekNumberSize = nativeView.MeasureString( " 53 ", monthViewWeekNumberFontInfo, SchedulerElementRole.MonthViewWeekHeader, null );
+                        _currWeekNumberSize = nativeView.MeasureString( " 53 ", monthViewWeekNumberFontInfo, SchedulerElementRole.MonthViewWeekHeader, 0 );
                     }
                     else
                     {
@@ -207,7 +204,7 @@ namespace Infragistics.Scheduler.Core
                 var monthViewDayNumberFontInfo = SchedulerDefaultThemeInfo.GetMonthViewDayFontInfoResolved( this.Scheduler );
                 if ( monthViewDayNumberFontInfo != _currDayNumberFontInfo )
                 {
-                    _currDayNumberSize = nativeView.MeasureString( "31", monthViewDayNumberFontInfo, SchedulerElementRole.MonthViewDay, null );
+                    _currDayNumberSize = nativeView.MeasureString( "31", monthViewDayNumberFontInfo, SchedulerElementRole.MonthViewDay, 0 );
                     _currDayNumberFontInfo = monthViewDayNumberFontInfo;
                     layoutInvalidated = true;
                 }
@@ -216,7 +213,7 @@ namespace Infragistics.Scheduler.Core
                 var monthViewLeadingDayNumberFontInfo = SchedulerDefaultThemeInfo.GetMonthViewLeadingDayFontInfoResolved( this.Scheduler );
                 if ( monthViewLeadingDayNumberFontInfo != _currLeadingDayNumberFontInfo )
                 {
-                    _currLeadingDayNumberSize = nativeView.MeasureString( "31", monthViewLeadingDayNumberFontInfo, SchedulerElementRole.MonthViewDayLeading, null );
+                    _currLeadingDayNumberSize = nativeView.MeasureString( "31", monthViewLeadingDayNumberFontInfo, SchedulerElementRole.MonthViewDayLeading, 0 );
                     _currLeadingDayNumberFontInfo = monthViewLeadingDayNumberFontInfo;
                     layoutInvalidated = true;
                 }
@@ -226,7 +223,7 @@ namespace Infragistics.Scheduler.Core
                 var monthViewTrailingDayNumberFontInfo = SchedulerDefaultThemeInfo.GetMonthViewTrailingDayFontInfoResolved( this.Scheduler );
                 if ( monthViewTrailingDayNumberFontInfo != _currTrailingDayNumberFontInfo )
                 {
-                    _currTrailingDayNumberSize = nativeView.MeasureString( "31", monthViewTrailingDayNumberFontInfo, SchedulerElementRole.MonthViewDayTrailing, null );
+                    _currTrailingDayNumberSize = nativeView.MeasureString( "31", monthViewTrailingDayNumberFontInfo, SchedulerElementRole.MonthViewDayTrailing, 0 );
                     _currTrailingDayNumberFontInfo = monthViewTrailingDayNumberFontInfo;
                     layoutInvalidated = true;
                 }
@@ -239,7 +236,7 @@ namespace Infragistics.Scheduler.Core
                 {
                     if ( currDayContentDisplayMode == MonthViewDayContentDisplayMode.ActivitySubject )
                     {
-                        _currDayAppointmentSize = nativeView.MeasureString( "Wy", monthViewAppointmentFontInfo, SchedulerElementRole.MonthViewDayAppointment, null );
+                        _currDayAppointmentSize = nativeView.MeasureString( "Wy", monthViewAppointmentFontInfo, SchedulerElementRole.MonthViewDayAppointment, 0 );
                     }
                     else
                     {

@@ -1,9 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Infragistics.Controls.Interactions;
-using Infragistics.Enterprise;
-using Infragistics.Collections;
 
 namespace Infragistics.Scheduler.Core
 {

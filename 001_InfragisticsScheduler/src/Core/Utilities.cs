@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Infragistics.Collections;
 using Infragistics.Portable;
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Runtime;
-using Infragistics.Scheduler.Appointments;
 using Infragistics.Scheduler.Data;
-using Infragistics.Controls.Interactions;
 using System.Linq;
-using Infragistics.Controls.Primitives;
-using Infragistics.Shared;
 
 namespace Infragistics.Scheduler.Core
 {

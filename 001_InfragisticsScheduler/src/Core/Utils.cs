@@ -1,5 +1,5 @@
 using Infragistics.Core;
-using Infragistics.Core.Graphics;
+using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Runtime;
 using Infragistics.Scheduler.Data;
 using Infragistics.Scheduler.DataSource;
@@ -148,7 +148,7 @@ namespace Infragistics.Scheduler.Core
             Type listType = list.GetType();
             while (listType != null)
             {
-                if (listType.IsGenericType())
+                if (listType.IsGenericType)
                     return listType.GenericTypeArguments[0];
 
                 listType = listType.GetTypeInfo().BaseType;

@@ -2,13 +2,7 @@ using Infragistics.Portable;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Infragistics.Portable.Components.UI.Collections;
-using Infragistics.Portable.Components.UI.Layouts;
-using Infragistics.Portable.Components.UI.Layouts.Interfaces;
-using Infragistics.Portable.Components.UI.Value;
 using Infragistics.Portable.Components;
-using Infragistics.Portable.Collections;
-using Infragistics.Portable.Components.UI.Panels;
 using Infragistics.Scheduler.Data;
 
 namespace Infragistics.Scheduler.Core

@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Infragistics.Calculations;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.Layout;
 using Infragistics.Scheduler.Data;
-using Infragistics.Scheduler.Data.Internal;
-using Infragistics.Scheduler.Themes;
-using Infragistics.Scheduler.Native;
 using Infragistics.Layout;
-using Infragistics.Layout.Native;
-using Infragistics.Scheduler.Text;
 
 
 namespace Infragistics.Scheduler.Core
@@ -235,7 +228,7 @@ namespace Infragistics.Scheduler.Core
             }
 
             // do the grid layout
-            layout.RecalculateGridLayoutItemRectsIfNecessary( useConstraintRect: true );
+            layout.RecalculateGridLayoutItemRectsIfNecessary( true );
 
             foreach (var item in layout.LayoutItems)
             {
@@ -386,11 +379,11 @@ namespace Infragistics.Scheduler.Core
         {
             SchedulerElementRole role = SchedulerElementRole.AgendaViewDayHeader;
             object reuseValue = currentDay;
-            ModelPath path = new ModelPath(ModelType.Header, role, currentDay.Year, currentDay.Month, currentDay.Day);
+            ModelPath path = new ModelPath(ModelType.Header, role, currentDay.Year, currentDay.Month, currentDay.Day, false, false);
 
             AgendaDayHeaderModel theAgendaDayHeaderModel = PrepareModel(this.Scheduler, visualModelAgendaView, path, desiredLayer, "agendadayheader", reuseValue) as AgendaDayHeaderModel;
             theAgendaDayHeaderModel.Text = visualModelAgendaView.AgendaInfo.FormatDayOfWeekAndAndDate(currentDay);
-            theAgendaDayHeaderModel.FontInfo = Themes.SchedulerDefaultThemeInfo.GetAgendaViewDayHeaderFontInfoResolved(this.Scheduler);
+            theAgendaDayHeaderModel.FontInfo = SchedulerDefaultThemeInfo.GetAgendaViewDayHeaderFontInfoResolved(this.Scheduler);
             theAgendaDayHeaderModel.HorizontalAlignment = ContentHorizontalAlignment.Left;
             theAgendaDayHeaderModel.PaddingLeft = (int)spatialEngine.DayHeaderMargin.Left;
             theAgendaDayHeaderModel.PaddingRight = (int)spatialEngine.DayHeaderMargin.Right;
@@ -398,7 +391,7 @@ namespace Infragistics.Scheduler.Core
             theAgendaDayHeaderModel.PaddingBottom = (int)spatialEngine.DayHeaderMargin.Bottom;
             theAgendaDayHeaderModel.Background = SchedulerDefaultThemeInfo.GetAgendaViewDayHeaderBackgroundBrushResolved(this.Scheduler);
             theAgendaDayHeaderModel.TextBrush = SchedulerDefaultThemeInfo.GetAgendaViewDayHeaderTextBrushResolved(this.Scheduler);
-            theAgendaDayHeaderModel.LineBreakStyle = Infragistics.Layout.LineBreakStyle.TailClipWithEllipsis;
+            theAgendaDayHeaderModel.LineBreakStyle = LineBreakStyle.TailClipWithEllipsis;
 
             theAgendaDayHeaderModel.Role = role;
             theAgendaDayHeaderModel.ReuseValue = reuseValue;
@@ -452,13 +445,13 @@ namespace Infragistics.Scheduler.Core
                 }                
             }  
 
-            theAgendaApptEndTimeModel.FontInfo = Themes.SchedulerDefaultThemeInfo.GetAgendaViewAppointmentEndTimeFontInfoResolved(this.Scheduler);
+            theAgendaApptEndTimeModel.FontInfo = SchedulerDefaultThemeInfo.GetAgendaViewAppointmentEndTimeFontInfoResolved(this.Scheduler);
             theAgendaApptEndTimeModel.HorizontalAlignment = ContentHorizontalAlignment.Right;
             theAgendaApptEndTimeModel.PaddingRight = spatialEngine.ColorBarHorzSpacing;
             theAgendaApptEndTimeModel.IsSelected = isAppointmentSelected;
             theAgendaApptEndTimeModel.Background = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentEndTimeSelectedBackgroundBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentEndTimeBackgroundBrushResolved(this.Scheduler);
             theAgendaApptEndTimeModel.TextBrush = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentEndTimeSelectedTextBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentEndTimeTextBrushResolved(this.Scheduler);
-            theAgendaApptEndTimeModel.LineBreakStyle = Infragistics.Layout.LineBreakStyle.TailClipWithEllipsis;
+            theAgendaApptEndTimeModel.LineBreakStyle = LineBreakStyle.TailClipWithEllipsis;
 
             theAgendaApptEndTimeModel.Role = role;
             theAgendaApptEndTimeModel.ReuseValue = reuseValue;
@@ -485,14 +478,14 @@ namespace Infragistics.Scheduler.Core
 
             AgendaApptLocationModel theAgendaApptLocationModel = PrepareModel(this.Scheduler, visualModelAgendaView, path, desiredLayer, "agendaapptlocation", reuseValue) as AgendaApptLocationModel;
             theAgendaApptLocationModel.Text = appointment.Location;
-            theAgendaApptLocationModel.FontInfo = Themes.SchedulerDefaultThemeInfo.GetAgendaViewAppointmentLocationFontInfoResolved(this.Scheduler);
+            theAgendaApptLocationModel.FontInfo = SchedulerDefaultThemeInfo.GetAgendaViewAppointmentLocationFontInfoResolved(this.Scheduler);
             theAgendaApptLocationModel.HorizontalAlignment = ContentHorizontalAlignment.Left;
             theAgendaApptLocationModel.PaddingLeft = spatialEngine.ColorBarHorzSpacing;
             theAgendaApptLocationModel.PaddingRight = (int)Utilities.ToPixelUnits(6.0);
             theAgendaApptLocationModel.IsSelected = isAppointmentSelected;
             theAgendaApptLocationModel.Background = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentLocationSelectedBackgroundBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentLocationBackgroundBrushResolved(this.Scheduler);
             theAgendaApptLocationModel.TextBrush = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentLocationSelectedTextBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentLocationTextBrushResolved(this.Scheduler);
-            theAgendaApptLocationModel.LineBreakStyle = Infragistics.Layout.LineBreakStyle.TailClipWithEllipsis;
+            theAgendaApptLocationModel.LineBreakStyle = LineBreakStyle.TailClipWithEllipsis;
 
             theAgendaApptLocationModel.Role = role;
             theAgendaApptLocationModel.ReuseValue = reuseValue;
@@ -549,13 +542,13 @@ namespace Infragistics.Scheduler.Core
                 }                
             }  
 
-            theAgendaApptStartTimeModel.FontInfo = Themes.SchedulerDefaultThemeInfo.GetAgendaViewAppointmentStartTimeFontInfoResolved(this.Scheduler);
+            theAgendaApptStartTimeModel.FontInfo = SchedulerDefaultThemeInfo.GetAgendaViewAppointmentStartTimeFontInfoResolved(this.Scheduler);
             theAgendaApptStartTimeModel.HorizontalAlignment = ContentHorizontalAlignment.Right;
             theAgendaApptStartTimeModel.PaddingRight = spatialEngine.ColorBarHorzSpacing;
             theAgendaApptStartTimeModel.IsSelected = isAppointmentSelected;
             theAgendaApptStartTimeModel.Background = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentStartTimeSelectedBackgroundBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentStartTimeBackgroundBrushResolved(this.Scheduler);
             theAgendaApptStartTimeModel.TextBrush = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentStartTimeSelectedTextBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentStartTimeTextBrushResolved(this.Scheduler);
-            theAgendaApptStartTimeModel.LineBreakStyle = Infragistics.Layout.LineBreakStyle.TailClipWithEllipsis;
+            theAgendaApptStartTimeModel.LineBreakStyle = LineBreakStyle.TailClipWithEllipsis;
 
             theAgendaApptStartTimeModel.Role = role;
             theAgendaApptStartTimeModel.ReuseValue = reuseValue;
@@ -582,14 +575,14 @@ namespace Infragistics.Scheduler.Core
 
             AgendaApptSubjectModel theAgendaApptSubjectModel = PrepareModel(this.Scheduler, visualModelAgendaView, path, desiredLayer, "agendaapptsubject", reuseValue) as AgendaApptSubjectModel;
             theAgendaApptSubjectModel.Text = appointment.Subject;
-            theAgendaApptSubjectModel.FontInfo = Themes.SchedulerDefaultThemeInfo.GetAgendaViewAppointmentSubjectFontInfoResolved(this.Scheduler);
+            theAgendaApptSubjectModel.FontInfo = SchedulerDefaultThemeInfo.GetAgendaViewAppointmentSubjectFontInfoResolved(this.Scheduler);
             theAgendaApptSubjectModel.HorizontalAlignment = ContentHorizontalAlignment.Left;
             theAgendaApptSubjectModel.IsSelected = isAppointmentSelected;
             theAgendaApptSubjectModel.Background = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentSubjectSelectedBackgroundBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentSubjectBackgroundBrushResolved(this.Scheduler);
             theAgendaApptSubjectModel.TextBrush = isAppointmentSelected ? SchedulerDefaultThemeInfo.GetAgendaViewAppointmentSubjectSelectedTextBrushResolved(this.Scheduler) : SchedulerDefaultThemeInfo.GetAgendaViewAppointmentSubjectTextBrushResolved(this.Scheduler);
             theAgendaApptSubjectModel.PaddingLeft = spatialEngine.ColorBarHorzSpacing;
             theAgendaApptSubjectModel.PaddingRight = (int)Utilities.ToPixelUnits(6.0);
-            theAgendaApptSubjectModel.LineBreakStyle = Infragistics.Layout.LineBreakStyle.TailClipWithEllipsis;
+            theAgendaApptSubjectModel.LineBreakStyle = LineBreakStyle.TailClipWithEllipsis;
 
             theAgendaApptSubjectModel.Role = role;
             theAgendaApptSubjectModel.ReuseValue = reuseValue;
@@ -694,7 +687,7 @@ namespace Infragistics.Scheduler.Core
             SchedulerElementRole role = SchedulerElementRole.AgendaViewMessage;
             object reuseValue = null;
 
-            ModelPath path = new ModelPath(ModelType.Text, role, currentDate.Year, currentDate.Month, currentDate.Day);
+            ModelPath path = new ModelPath(ModelType.Text, role, currentDate.Year, currentDate.Month, currentDate.Day, false, false);
 
             TextModel theTextModel = PrepareModel(this.Scheduler, visualModelAgendaView, path, desiredLayer, "text", reuseValue) as TextModel;
 
@@ -704,9 +697,9 @@ namespace Infragistics.Scheduler.Core
             theTextModel.Background = Brushes.Instance.Transparent;
             theTextModel.Role = role;
             theTextModel.ReuseValue = reuseValue;
-            theTextModel.TextBrush = Themes.SchedulerDefaultThemeInfo.GetAgendaViewMessageTextBrushResolved(this.Scheduler);
-            theTextModel.FontInfo = Themes.SchedulerDefaultThemeInfo.GetAgendaViewMessageFontInfoResolved(this.Scheduler);
-            theTextModel.LineBreakStyle = Infragistics.Layout.LineBreakStyle.TailClipWithEllipsis;
+            theTextModel.TextBrush = SchedulerDefaultThemeInfo.GetAgendaViewMessageTextBrushResolved(this.Scheduler);
+            theTextModel.FontInfo = SchedulerDefaultThemeInfo.GetAgendaViewMessageFontInfoResolved(this.Scheduler);
+            theTextModel.LineBreakStyle = LineBreakStyle.TailClipWithEllipsis;
 
             return theTextModel;
         }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Infragistics.Layout;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Scheduler.Helpers;
 using Infragistics.Portable;
 
 namespace Infragistics.Scheduler.Core
@@ -999,8 +998,8 @@ namespace Infragistics.Scheduler.Core
             VisualModelMonthView visualModelMonthView, SchedulerLayer desiredLayer, bool isVertical)
         {
             SchedulerElementRole role = isVertical ?
-                SchedulerElementRole.MonthViewDayOfWeekHeaderVerticalSeparator :
-                SchedulerElementRole.MonthViewDayOfWeekHeaderHorizontalSeparator;
+                SchedulerElementRole.MonthViewDayVerticalSeparator :
+                SchedulerElementRole.MonthViewDayHorizontalSeparator;
             object reuseValue = null;
             ModelPath mp = new ModelPath(ModelType.Shape, role, currentMonth.Year, currentMonth.Month, (sbyte)dayOfWeek, (byte)weekNumber);
             ShapeModel model = PrepareModel(this.Scheduler, visualModelMonthView, mp, desiredLayer, "shape", reuseValue) as ShapeModel;
@@ -1064,10 +1063,10 @@ namespace Infragistics.Scheduler.Core
         private TextModel PrepareTextModelForDayNumber(DateTime currentDate, bool isLeadingDay, bool isTrailingDay, bool isSelectedDay, bool isToday,
             VisualModelMonthView visualModelMonthView, SchedulerLayer desiredLayer)
         {
-            SchedulerElementRole role = isLeadingDay ? SchedulerElementRole.MonthViewLeadingDayCell :
-                                        isTrailingDay ? SchedulerElementRole.MonthViewTrailingDayCell :
-                                        isToday ? SchedulerElementRole.MonthViewTodayDayCell :
-                                        SchedulerElementRole.MonthViewDayCell;
+            SchedulerElementRole role = isLeadingDay ? SchedulerElementRole.MonthViewDayLeading :
+                                        isTrailingDay ? SchedulerElementRole.MonthViewDayTrailing :
+                                        isToday ? SchedulerElementRole.MonthViewDayToday :
+                                        SchedulerElementRole.MonthViewDay;
 
             object reuseValue = currentDate.Day;
             ModelPath mp = new ModelPath(ModelType.Text, role, currentDate.Year, currentDate.Month, currentDate.Day, isLeadingDay, isTrailingDay);
@@ -1153,10 +1152,10 @@ namespace Infragistics.Scheduler.Core
         private TimeSlotModel PrepareTimeSlotModel(DateTime currentDate, bool isLeadingDay, bool isTrailingDay, bool isSelectedDay, bool isToday,
             bool hasActivity, VisualModelMonthView visualModelMonthView, SchedulerLayer desiredLayer)
         {
-            SchedulerElementRole role = isLeadingDay ? SchedulerElementRole.MonthViewLeadingDayCell :
-                                        isTrailingDay ? SchedulerElementRole.MonthViewTrailingDayCell :
-                                        isToday ? SchedulerElementRole.MonthViewTodayDayCell :
-                                        SchedulerElementRole.MonthViewDayCell;
+            SchedulerElementRole role = isLeadingDay ? SchedulerElementRole.MonthViewDayLeading :
+                                        isTrailingDay ? SchedulerElementRole.MonthViewDayTrailing :
+                                        isToday ? SchedulerElementRole.MonthViewDayToday :
+                                        SchedulerElementRole.MonthViewDay;
 
             object reuseValue = currentDate.Day;
             ModelPath dayCellPath = new ModelPath(ModelType.TimeSlot, role, currentDate.Year, currentDate.Month, currentDate.Day, isLeadingDay, isTrailingDay);

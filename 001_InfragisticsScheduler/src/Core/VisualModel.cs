@@ -4,8 +4,6 @@ using System.Linq;
 using Infragistics.Scheduler.Data;
 using System.Collections;
 using Infragistics.Portable;
-using Infragistics.Controls.Scheduler;
-using Infragistics.DataSource;
 using Infragistics.Core;
 using Infragistics.Scheduler.DataSource;
 

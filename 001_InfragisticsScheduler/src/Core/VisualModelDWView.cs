@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Infragistics.Core;
-using Infragistics.Collections;
 using Infragistics.Scheduler.Data;
 using Infragistics.Portable;
-using Infragistics.Portable.Graphics.Core;
 using Infragistics.Portable.Components;
 using Infragistics.Portable.Components.UI;
 using Infragistics.Portable.Graphics.Media;
-using Portable.Graphics;
 using Infragistics.Portable.Graphics;
-using Infragistics.Portable.Interaction;
 using Brush = Infragistics.Portable.Graphics.Media.Brush;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Infragistics.Portable;
-using Infragistics.Collections;
 using Infragistics.Scheduler.Data;
 using Infragistics.Portable.VisualData;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Infragistics.Controls.Charts;
 using Infragistics.Core;
 using Infragistics.Portable.VisualData;
 using Infragistics.Portable;

@@ -1,16 +1,10 @@
 using System;
 using Infragistics.Scheduler.Data;
 using Infragistics.Portable.Components;
-using Infragistics.Portable.Coordination.Events;
-using Infragistics.Portable.Graphics.Core;
 using Infragistics.Core;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Collections;
-using Portable.Graphics;
 using Infragistics.Portable.Graphics;
-using Infragistics.Portable.Interaction;
 using Brush = Infragistics.Portable.Graphics.Media.Brush;
-using Infragistics.Portable.Coordination;
 using System.Diagnostics;
 using Infragistics.Portable.VisualData;
 using Infragistics.Portable;

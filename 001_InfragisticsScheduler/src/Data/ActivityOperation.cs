@@ -1,7 +1,5 @@
 using Infragistics.Scheduler.Data;
 using Infragistics.Core;
-using Infragistics.Core.Serialization;
-using Infragistics.Scheduler.Event;
 
 namespace Infragistics.Scheduler.Data
 {

@@ -83,6 +83,11 @@ namespace Infragistics.Scheduler.Data
         /// start at the beginning of a day. There duration is always expressed as a multiple
         /// of 24 hours.
         /// </summary>
-        IsAllDay
+        IsAllDay,
+
+        /// <summary>
+        /// A name that matches no appointment property.
+        /// </summary>
+        UnknownProperty = -1
     }
 }

@@ -13,5 +13,10 @@ namespace Infragistics.Scheduler.Data
         Teal,
         Indigo,
         Strawberry,
+        Green,
+        Red,
+        CornflowerBlue,
+        HotPink,
+        Blue,
     }
 }

@@ -23,5 +23,10 @@ namespace Infragistics.Scheduler.Data
         /// when the resource/trainer or location/room driven schedule is in effect.
         /// </summary>
         DaysOfWeekSettings,
+
+        /// <summary>
+        /// A name that matches no resource property.
+        /// </summary>
+        Unknown = -1
     }
 }

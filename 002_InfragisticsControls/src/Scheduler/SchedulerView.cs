@@ -477,7 +477,7 @@ namespace Infragistics.Controls.Scheduler
 
             // While an orientation change is pending under automatic split orientation, the
             // previous rects and child sizes are kept untouched.
-            if (_deviceOrientationChangePending && this.Implementation.ViewSplitOrientationMode == SchedulerViewSplitOrientationMode.Automatic)
+            if (_deviceOrientationChangePending && this.Implementation.ViewSplitOrientationMode == SchedulerViewSplitOrientationMode.Auto)
             {
                 return;     // Do nothing to current width/height - waiting for orientation change to stabilize horizontal size
             }
@@ -795,7 +795,7 @@ namespace Infragistics.Controls.Scheduler
 		}
 
         /// <summary>
-        /// PerMonth turns paging on in both directions; every other scroll mode turns both off. A
+        /// Paged turns paging on in both directions; every other scroll mode turns both off. A
         /// mode without a scrolling view is ignored.
         /// </summary>
         void INativeSchedulerView.OnScrollModeChanged(ViewModeInternal viewModeInternal, MonthViewScrollMode newScrollMode)
@@ -806,7 +806,7 @@ namespace Infragistics.Controls.Scheduler
             SchedulerScrollingView view;
             if ( _scrollingViews.TryGetValue(viewModeInternal, out view) )
             {
-                var desiredPaging = newScrollMode == MonthViewScrollMode.PerMonth;
+                var desiredPaging = newScrollMode == MonthViewScrollMode.Paged;
                 view.IsVerticalPagingEnabled = view.IsHorizontalPagingEnabled = desiredPaging;
             }
         }

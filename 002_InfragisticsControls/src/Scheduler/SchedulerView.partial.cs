@@ -960,11 +960,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.AllDayEventAreaVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.AllDayEventAreaVisibility);
             }
             set
             {
-                this.Implementation.AllDayEventAreaVisibility = value;
+                this.Implementation.AllDayEventAreaVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -1571,11 +1571,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewAgendaVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewAgendaVisibility);
             }
             set
             {
-                this.Implementation.MonthViewAgendaVisibility = value;
+                this.Implementation.MonthViewAgendaVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -1880,11 +1880,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewDayOfWeekHeaderVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewDayOfWeekHeaderVisibility);
             }
             set
             {
-                this.Implementation.MonthViewDayOfWeekHeaderVisibility = value;
+                this.Implementation.MonthViewDayOfWeekHeaderVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -1910,11 +1910,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewHorizontalSeparatorVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewHorizontalSeparatorVisibility);
             }
             set
             {
-                this.Implementation.MonthViewHorizontalSeparatorVisibility = value;
+                this.Implementation.MonthViewHorizontalSeparatorVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2033,11 +2033,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewLeadingDayVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewLeadingDayVisibility);
             }
             set
             {
-                this.Implementation.MonthViewLeadingDayVisibility = value;
+                this.Implementation.MonthViewLeadingDayVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2171,11 +2171,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewNameVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewNameVisibility);
             }
             set
             {
-                this.Implementation.MonthViewNameVisibility = value;
+                this.Implementation.MonthViewNameVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2449,11 +2449,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewTrailingDayVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewTrailingDayVisibility);
             }
             set
             {
-                this.Implementation.MonthViewTrailingDayVisibility = value;
+                this.Implementation.MonthViewTrailingDayVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2464,11 +2464,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewVerticalSeparatorVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewVerticalSeparatorVisibility);
             }
             set
             {
-                this.Implementation.MonthViewVerticalSeparatorVisibility = value;
+                this.Implementation.MonthViewVerticalSeparatorVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2572,11 +2572,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.MonthViewWeekNumberVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.MonthViewWeekNumberVisibility);
             }
             set
             {
-                this.Implementation.MonthViewWeekNumberVisibility = value;
+                this.Implementation.MonthViewWeekNumberVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2617,11 +2617,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.NavigationHeaderVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.NavigationHeaderVisibility);
             }
             set
             {
-                this.Implementation.NavigationHeaderVisibility = value;
+                this.Implementation.NavigationHeaderVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2907,11 +2907,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.TimeSlotMajorHorizontalSeparatorVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.TimeSlotMajorHorizontalSeparatorVisibility);
             }
             set
             {
-                this.Implementation.TimeSlotMajorHorizontalSeparatorVisibility = value;
+                this.Implementation.TimeSlotMajorHorizontalSeparatorVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2937,11 +2937,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.TimeSlotMajorVerticalSeparatorVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.TimeSlotMajorVerticalSeparatorVisibility);
             }
             set
             {
-                this.Implementation.TimeSlotMajorVerticalSeparatorVisibility = value;
+                this.Implementation.TimeSlotMajorVerticalSeparatorVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2967,11 +2967,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.TimeSlotMinorHorizontalSeparatorVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.TimeSlotMinorHorizontalSeparatorVisibility);
             }
             set
             {
-                this.Implementation.TimeSlotMinorHorizontalSeparatorVisibility = value;
+                this.Implementation.TimeSlotMinorHorizontalSeparatorVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 
@@ -2997,11 +2997,11 @@ namespace Infragistics.Controls.Scheduler
         {
             get
             {
-                return this.Implementation.TimeSlotMinorVerticalSeparatorVisibility;
+                return global::Infragistics.Core.APIConverter.Convert(this.Implementation.TimeSlotMinorVerticalSeparatorVisibility);
             }
             set
             {
-                this.Implementation.TimeSlotMinorVerticalSeparatorVisibility = value;
+                this.Implementation.TimeSlotMinorVerticalSeparatorVisibility = global::Infragistics.Core.APIConverter.Convert(value);
             }
         }
 

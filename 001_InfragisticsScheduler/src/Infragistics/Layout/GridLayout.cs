@@ -5,6 +5,7 @@ namespace Infragistics.Layout
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
     using System.ComponentModel;
+    using System.Linq;
     using Infragistics.Portable;
     using Infragistics.Scheduler.Core;
     using Infragistics.Portable.Graphics.Media;

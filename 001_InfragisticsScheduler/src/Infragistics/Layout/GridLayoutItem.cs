@@ -4,7 +4,6 @@ using Infragistics.Portable.Components.UI;
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Graphics.Shapes;
 using Infragistics.Portable.Components.UI.Controls;
-using Infragistics.Portable.Graphics.Media;
 
 namespace Infragistics.Layout
 {

@@ -4,7 +4,6 @@ using System.Xml.Linq;
 
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Graphics.Shapes;
-using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Components.UI.Controls;
 
 namespace Infragistics.Layout

@@ -1,0 +1,60 @@
+using System;
+using Infragistics.Portable.Runtime;
+
+namespace Infragistics.Scheduler.Core
+{
+    [XamWidget]
+    [DontObfuscate]
+    internal class WeekNumberClickedEventArgs : EventArgs, IWidgetInternalObject, IXFWidgetInternalObject
+    {
+        /// <summary>
+        /// Gets the number of the week that was clicked.
+        /// </summary>
+        public int WeekNumber { get; internal set; }
+
+        /// <summary>
+        /// Gets the month in which the week number was clicked.
+        /// </summary>
+        public int Month { get; internal set; }
+
+        /// <summary>
+        /// Gets the year of the month in which the week number was clicked.
+        /// </summary>
+        public int Year { get; internal set; }
+
+
+        #region Event Args Internal Members
+
+        private WeakReference _xfExternalObject;
+        internal object ExternalObject;
+
+        internal object XfExternalObject
+        {
+            get
+            {
+                if (_xfExternalObject == null)
+                {
+                    return null;
+                }
+
+                return _xfExternalObject.Target;
+            }
+            set
+            {
+                _xfExternalObject = value == null ? null : new WeakReference(value);
+            }
+        }
+
+        object IXFWidgetInternalObject.XFExternalObject
+        {
+            get { return XfExternalObject ?? ExternalObjectFactory.XfFromInternal(this); }
+        }
+
+        object IWidgetInternalObject.ExternalObject
+        {
+            get { return ExternalObject ?? ExternalObjectFactory.NativeFromInternal(this); }
+        }
+
+        #endregion // Event Args Internal Members
+    }
+}
