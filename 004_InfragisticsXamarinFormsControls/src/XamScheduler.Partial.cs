@@ -1,11 +1,6 @@
 using System;
-using Infragistics.XamarinForms.Controls.Primitives;
 using Infragistics.XamarinForms;
 using Infragistics.Portable.Runtime;
-using System.ComponentModel;
-using Infragistics.Portable.Serialization;
-using Infragistics.Portable.Engine;
-using Infragistics.XFRenderers;
 using Xamarin.Forms;
 using Infragistics.Scheduler;
 using Infragistics.Scheduler.Core;
@@ -17,7 +12,6 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 	{
 		#region Partial Methods
 		partial void OnExportFormatSettingsSheetPropertyChanged(string oldValue, string newValue);
-		partial void OnItemClickingPropertyChanged(ItemClickingCallback oldValue, ItemClickingCallback newValue);
 		partial void OnSelectedAppointmentPropertyChanged(Infragistics.Scheduler.Appointment oldValue, Infragistics.Scheduler.Appointment newValue);
 		partial void OnSelectedTimeRangePropertyChanged(Infragistics.Scheduler.TimeRange oldValue, Infragistics.Scheduler.TimeRange newValue);
 		#endregion //Partial Methods
@@ -137,6 +131,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the "EndTime" text inside an AgendaViewAppointment.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 15.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double AgendaViewAppointmentEndTimeFontSize
 		{
 			get
@@ -336,6 +331,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the AgendaViewAppointment's "Location" text.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 18.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double AgendaViewAppointmentLocationFontSize
 		{
 			get
@@ -478,7 +474,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// <summary>
 		/// Gets or sets the AgendaViewAppointment construction style
 		/// </summary>
-		/// <value>The default value is <see cref="Infragistics.Scheduler.Core.AgendaViewAppointmentScope.StartTimeAndEndTimes"/>. Use this property to influence the way that <see cref="AgendaViewAppointment"/> elements are constructed</value>
+		/// <value>The default value is <see cref="Infragistics.Scheduler.Core.AgendaViewAppointmentScope.OnlyAppointmentsForSelectedDate"/>. Use this property to influence the way that <see cref="AgendaViewAppointment"/> elements are constructed</value>
 		public Infragistics.Scheduler.Core.AgendaViewAppointmentScope AgendaViewAppointmentScope
 		{
 			get
@@ -616,6 +612,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the "StartTime" text inside an AgendaViewAppointment.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 15.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double AgendaViewAppointmentStartTimeFontSize
 		{
 			get
@@ -815,6 +812,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the AgendaViewAppointment's subject.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 18.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double AgendaViewAppointmentSubjectFontSize
 		{
 			get
@@ -1046,6 +1044,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for an AgendaView day header element.
 		/// </summary>
 		/// <value>A <see cref="Double"/> that determines the size of the font in points. The default value is 22.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double AgendaViewDayHeaderFontSize
 		{
 			get
@@ -1255,6 +1254,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for a message element in the <see cref="XamScheduler"/> agenda view.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 22.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double AgendaViewMessageFontSize
 		{
 			get
@@ -1470,6 +1470,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the all day event area.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 10.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double AllDayEventFontSize
 		{
 			get
@@ -1631,6 +1632,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the all day event area day header.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 12.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double DayHeaderFontSize
 		{
 			get
@@ -1821,6 +1823,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the day view appointments' location.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 9.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double DayViewAppointmentLocationFontSize
 		{
 			get
@@ -1956,6 +1959,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the day view appointments' subject.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 10.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double DayViewAppointmentSubjectFontSize
 		{
 			get
@@ -2090,6 +2094,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the Day view date element.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 22.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double DayViewNavigationHeaderDateFontSize
 		{
 			get
@@ -2316,6 +2321,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the appointment element in the Month view.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 7.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double MonthViewAppointmentFontSize
 		{
 			get
@@ -2507,6 +2513,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// Gets or sets the font size for the Month view's day element.
 		/// </summary>
 		/// <value>A <see cref="System.Double"/> that determines the size of the font in points. The default value is 18.</value>
+		[TypeConverter(typeof(FontSizeConverter))]
 		public double MonthViewDayFontSize
 		{
 			get
@@ -4663,7 +4670,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// <summary>
 		/// Gets or sets whether splitting the views is currently being enforced.
 		/// </summary>
-		/// <value>A <see cref="Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode"/> indicating whether splitting the views is currently being enforced. The default value is <see cref="Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode.Layout"/>.</value>
+		/// <value>A <see cref="Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode"/> indicating whether splitting the views is currently being enforced. The default value is <see cref="Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode.Auto"/>.</value>
 		public Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode ViewSplitOrientationMode
 		{
 			get
@@ -4718,7 +4725,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		/// <summary>
 		/// Gets or sets the visible days in the week view.
 		/// </summary>
-		/// <value>A <see cref="Infragistics.Scheduler.Core.WeekViewDisplayMode"/> indicating which days in a week to display within the <see cref="XamScheduler"/> week view.  The default value is <see cref="Infragistics.Scheduler.Core.WeekViewDisplayMode.WorkWeek"/>.</value>
+		/// <value>A <see cref="Infragistics.Scheduler.Core.WeekViewDisplayMode"/> indicating which days in a week to display within the <see cref="XamScheduler"/> week view.  The default value is <see cref="Infragistics.Scheduler.Core.WeekViewDisplayMode.All7Days"/>.</value>
 		public Infragistics.Scheduler.Core.WeekViewDisplayMode WeekViewDisplayMode
 		{
 			get
@@ -4778,7 +4785,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 			AgendaViewAppointmentLocationTextBrushProperty = CreateSchedulerProperty("AgendaViewAppointmentLocationTextBrush", typeof(Brush), null);
 			AgendaViewAppointmentMarginProperty = CreateSchedulerProperty("AgendaViewAppointmentMargin", typeof(Xamarin.Forms.Thickness), default(Xamarin.Forms.Thickness),
 				bindable => ((XamScheduler)bindable).CreateDefaultAgendaViewAppointmentMargin());
-			AgendaViewAppointmentScopeProperty = CreateSchedulerProperty("AgendaViewAppointmentScope", typeof(Infragistics.Scheduler.Core.AgendaViewAppointmentScope), Infragistics.Scheduler.Core.AgendaViewAppointmentScope.StartTimeAndEndTimes);
+			AgendaViewAppointmentScopeProperty = CreateSchedulerProperty("AgendaViewAppointmentScope", typeof(Infragistics.Scheduler.Core.AgendaViewAppointmentScope), Infragistics.Scheduler.Core.AgendaViewAppointmentScope.OnlyAppointmentsForSelectedDate);
 			AgendaViewAppointmentSeparatorLineBrushProperty = CreateSchedulerProperty("AgendaViewAppointmentSeparatorLineBrush", typeof(Brush), null);
 			AgendaViewAppointmentStartTimeBackgroundBrushProperty = CreateSchedulerProperty("AgendaViewAppointmentStartTimeBackgroundBrush", typeof(Brush), null);
 			AgendaViewAppointmentStartTimeFontAttributesProperty = CreateSchedulerProperty("AgendaViewAppointmentStartTimeFontAttributes", typeof(Xamarin.Forms.FontAttributes), Xamarin.Forms.FontAttributes.None);
@@ -4940,9 +4947,9 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 			TimeSlotWorkingHourBackgroundBrushProperty = CreateSchedulerProperty("TimeSlotWorkingHourBackgroundBrush", typeof(Brush), null);
 			ViewModeProperty = CreateSchedulerProperty("ViewMode", typeof(Infragistics.Scheduler.Core.SchedulerViewMode), default(Infragistics.Scheduler.Core.SchedulerViewMode));
 			ViewSplitOrientationProperty = CreateSchedulerProperty("ViewSplitOrientation", typeof(Infragistics.Scheduler.Core.SchedulerViewSplitOrientation), Infragistics.Scheduler.Core.SchedulerViewSplitOrientation.Vertical);
-			ViewSplitOrientationModeProperty = CreateSchedulerProperty("ViewSplitOrientationMode", typeof(Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode), Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode.Layout);
+			ViewSplitOrientationModeProperty = CreateSchedulerProperty("ViewSplitOrientationMode", typeof(Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode), Infragistics.Scheduler.Core.SchedulerViewSplitOrientationMode.Auto);
 			WeekViewBackgroundBrushProperty = CreateSchedulerProperty("WeekViewBackgroundBrush", typeof(Brush), null);
-			WeekViewDisplayModeProperty = CreateSchedulerProperty("WeekViewDisplayMode", typeof(Infragistics.Scheduler.Core.WeekViewDisplayMode), Infragistics.Scheduler.Core.WeekViewDisplayMode.WorkWeek);
+			WeekViewDisplayModeProperty = CreateSchedulerProperty("WeekViewDisplayMode", typeof(Infragistics.Scheduler.Core.WeekViewDisplayMode), Infragistics.Scheduler.Core.WeekViewDisplayMode.All7Days);
 			WorkingHoursDisplayModeProperty = CreateSchedulerProperty("WorkingHoursDisplayMode", typeof(Infragistics.Scheduler.Core.WorkingHoursDisplayMode), Infragistics.Scheduler.Core.WorkingHoursDisplayMode.WorkingHoursOnly);
 
 			CTLXfRendererExternalObjectRegistration.Init();

@@ -82,7 +82,7 @@ namespace TestInfragistics
                     {
                         ObservableCollection<Infragistics.Scheduler.Appointment> activities = new ObservableCollection<Infragistics.Scheduler.Appointment>();
                         var clientApp = new HttpClient();
-                        string uri = "http://scheduling.example" + "/api/Appuntamento/GetAppuntamentoTecnico?u=" + ut.uteId.ToString() + "&t=" + ut.ute_mitarixIdTecnico.ToString() + "&tip=" + tipologia + "" + "&year=" + year.ToString() + "&month=" + month.ToString() + "&day=" + day.ToString() + "";
+                        string uri = "http://scheduling.example" + "/api/Appuntamento/GetAppuntamentoTecnico?u=" + ut.uteId.ToString() + "&t=" + ut.ute_samIdTecnico.ToString() + "&tip=" + tipologia + "" + "&year=" + year.ToString() + "&month=" + month.ToString() + "&day=" + day.ToString() + "";
 
                         var response = client.GetStringAsync(uri).GetAwaiter().GetResult();
                         var app = JsonConvert.DeserializeObject<JSONAppuntamento>(response);

@@ -293,7 +293,7 @@ namespace Infragistics.Scheduler.DataSource
 			List<DateTime> dates = new List<DateTime>();
 			bool hasActivity = this.DataObjectTree.HasActivityInRange(range, resourceIds, findFirst, out dates);
 
-			hasActivity = hasActivity || this.RecurrenceManager.HasActivityInRange(range, resources, findFirst, dates);
+			hasActivity = this.RecurrenceManager.HasActivityInRange(range, resources, findFirst, dates) || hasActivity;
 
 			result.Dates = (findFirst) ? new List<DateTime>(0) : dates;
 			result.HasActivity = hasActivity;

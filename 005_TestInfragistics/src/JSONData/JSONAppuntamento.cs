@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infragistics.Controls.Schedules;
 using System.Drawing;
 
 namespace TestInfragistics.JSONData

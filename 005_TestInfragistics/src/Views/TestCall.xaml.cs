@@ -30,7 +30,7 @@ namespace TestInfragistics.Views
         {
             //ottengo id tecnico
 
-            IdAss = ut.ute_mitarixIdTecnico;
+            IdAss = ut.ute_samIdTecnico;
             titolo = Titolo;
             this.ut = ut;
             CounterCallViewModel Counter = new CounterCallViewModel();

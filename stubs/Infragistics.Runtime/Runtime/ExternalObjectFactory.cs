@@ -130,7 +130,20 @@ namespace Infragistics.Portable.Runtime
             if (native == null)
                 return null;
             mediator = createMediator(xfCollection, native);
+            var collectionMediator = mediator as Infragistics.Collections.ICollectionMediator;
+            if (collectionMediator != null)
+                collectionMediator.UpdateFromSource();
             return native;
         }
+    }
+}
+
+namespace Infragistics.Collections
+{
+    /// <summary>A mediator that keeps a Xamarin.Forms collection and its native counterpart in step.</summary>
+    public interface ICollectionMediator : IDisposable
+    {
+        /// <summary>Makes the target hold the converted items of the source, in order.</summary>
+        void UpdateFromSource();
     }
 }

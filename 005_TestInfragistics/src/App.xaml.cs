@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace TestInfragistics
+{
+    public partial class App : Application
+    {
+        public App()
+        {
+            InitializeComponent();
+
+            MainPage = new Views.Login();
+        }
+    }
+}
