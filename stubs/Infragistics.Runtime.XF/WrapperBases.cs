@@ -2,7 +2,6 @@
 // bindable object that remember which of their properties were assigned (MarkHasValue), so that a
 // mediator attaching later replays those values into the native object (GetPropertiesWithValues).
 using System.Collections.Generic;
-using System.ComponentModel;
 using Xamarin.Forms;
 
 namespace Infragistics.XamarinForms.Controls
@@ -99,18 +98,17 @@ namespace Infragistics.XamarinForms.Controls
                 if (ReferenceEquals(_bindingInheritanceParent, value))
                     return;
                 if (_bindingInheritanceParent != null)
-                    _bindingInheritanceParent.PropertyChanged -= OnInheritanceParentPropertyChanged;
+                    _bindingInheritanceParent.BindingContextChanged -= OnInheritanceParentBindingContextChanged;
                 _bindingInheritanceParent = value;
                 if (value != null)
-                    value.PropertyChanged += OnInheritanceParentPropertyChanged;
+                    value.BindingContextChanged += OnInheritanceParentBindingContextChanged;
                 SetInheritedBindingContext(this, value == null ? null : value.BindingContext);
             }
         }
 
-        private void OnInheritanceParentPropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void OnInheritanceParentBindingContextChanged(object sender, System.EventArgs e)
         {
-            if (e.PropertyName == BindingContextProperty.PropertyName)
-                SetInheritedBindingContext(this, ((BindableObject)sender).BindingContext);
+            SetInheritedBindingContext(this, ((BindableObject)sender).BindingContext);
         }
     }
 }

@@ -17,7 +17,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Xamarin.Forms.Internals;
-using Xamarin.Forms.Platform.Android;
 using AContext = Android.Content.Context;
 
 namespace Xamarin.Forms
