@@ -205,6 +205,11 @@ namespace Scheduler.Core.Tests
 
             DateQueryResult days = dataSource.HasAppointmentsInRange(new DateTimeRange(new DateTime(2024, 3, 6), new DateTime(2024, 3, 6, 23, 0, 0)), null, false);
             Assert.False(days.HasActivity);
+
+            // the month's days with activity include the occurrences beside the plain appointments
+            List<DateTime> active = dataSource.HasAppointmentsInRange(march, null, false).Dates;
+            Assert.Contains(new DateTime(2024, 3, 5), active);
+            Assert.Contains(new DateTime(2024, 3, 7), active);
         }
     
         [Fact]
