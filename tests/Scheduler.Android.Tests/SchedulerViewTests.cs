@@ -78,7 +78,11 @@ namespace Scheduler.Android.Tests
 
         private static void Tap(View view, Canvas.Op op)
         {
-            float x = (op.Left + op.Right) / 2, y = (op.Top + op.Bottom) / 2;
+            Tap(view, (op.Left + op.Right) / 2, (op.Top + op.Bottom) / 2);
+        }
+
+        private static void Tap(View view, float x, float y)
+        {
             Touch(view, MotionEventActions.Down, x, y);
             Touch(view, MotionEventActions.Up, x, y);
             Looper.RunUntilIdle();
@@ -224,6 +228,54 @@ namespace Scheduler.Android.Tests
             Assert.Equal(Infragistics.Core.Visibility.Collapsed, view.NavigationHeaderVisibility);
             Assert.Null(Text(ops, "2026 March"));
             Assert.NotNull(Text(ops, "Riunione"));
+        }
+
+        [Fact]
+        public void TappingAFreeTimeSlotRaisesTimeSlotClickedAndSelectsTheSlot()
+        {
+            var view = CreateView();
+            view.SelectedDate = _appointments[0].Start.Date;
+            view.ViewMode = SchedulerViewMode.DayView;
+            Lay(view);
+            var clicked = new List<string>();
+            var selected = new List<string>();
+            view.TimeSlotClicked += (sender, e) => clicked.Add(e.ClickedInDate.ToString("yyyy-MM-dd ") + e.ClickedTimeRange.Start + "-" + e.ClickedTimeRange.End);
+            view.TimeSlotSelected += (sender, e) => selected.Add(e.SelectedInDate.ToString("yyyy-MM-dd ") + e.SelectedTimeRange.Start + "-" + e.SelectedTimeRange.End);
+
+            // Just under the 11:00 line of the time ruler, in the day's column.
+            var eleven = Text(Draw(view), "11:00");
+            Tap(view, PhoneWidth / 2, eleven.Bottom + 10);
+
+            Assert.Equal(new[] { "2026-03-10 11:00:00-11:30:00" }, clicked);
+            Assert.Equal(clicked, selected);
+            Assert.Equal(new TimeSpan(11, 0, 0), view.SelectedTimeRange.Start);
+        }
+
+        [Theory]
+        [InlineData("16", "DayClicked 2026-03-16")]
+        [InlineData("MO", "DayOfWeekHeaderClicked 1 3/2026")]
+        [InlineData("2026 March", "MonthHeaderClicked 3/2026")]
+        [InlineData("10", "WeekNumberClicked 10 3/2026")]
+        public void TappingAMonthElementRaisesItsEvent(string text, string expected)
+        {
+            var view = CreateView();
+            // The month's own name is drawn instead of the navigation header, and week numbers lead the rows.
+            view.NavigationHeaderVisibility = Infragistics.Core.Visibility.Collapsed;
+            view.MonthViewNameVisibility = Infragistics.Core.Visibility.Visible;
+            view.MonthViewWeekNumberVisibility = Infragistics.Core.Visibility.Visible;
+            Lay(view);
+            var raised = new List<string>();
+            view.DayClicked += (sender, e) => raised.Add("DayClicked " + e.ClickedDate.ToString("yyyy-MM-dd"));
+            view.DayOfWeekHeaderClicked += (sender, e) => raised.Add("DayOfWeekHeaderClicked " + e.DayOfWeek + " " + e.Month + "/" + e.Year);
+#pragma warning disable CS0618 // MonthHeaderClicked is marked obsolete but still raised.
+            view.MonthHeaderClicked += (sender, e) => raised.Add("MonthHeaderClicked " + e.Month + "/" + e.Year);
+#pragma warning restore CS0618
+            view.WeekNumberClicked += (sender, e) => raised.Add("WeekNumberClicked " + e.WeekNumber + " " + e.Month + "/" + e.Year);
+
+            // The week number column is left of the day cells, so a number's leftmost drawing is its week number.
+            Tap(view, Draw(view).Where(o => o.Kind == Canvas.OpKind.Text && o.Text == text).OrderBy(o => o.Left).First());
+
+            Assert.Equal(new[] { expected }, raised);
         }
     }
 }
