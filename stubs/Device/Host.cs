@@ -54,9 +54,14 @@ namespace Device
                 else if (idle.ElapsedMilliseconds > (Busy ? 8000 : 300))
                     break;
             }
-            // The screen shows the page the app has come to: lay it out and let its views redraw.
-            Activity.Platform?.Layout();
-            Android.OS.Handler.RunUntilIdle(1000);
+            // The screen shows the page the app has come to: lay it out and let its views redraw,
+            // again while that work changes the layout.
+            for (int round = 0; round < 5; round++)
+            {
+                Activity.Platform?.Layout();
+                if (Android.OS.Handler.RunUntilIdle(1000) == 0)
+                    break;
+            }
         }
     }
 }

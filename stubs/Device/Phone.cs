@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
 
 namespace Device
 {
@@ -20,11 +21,12 @@ toggle N                 toggle switch or checkbox N
 pick N I                 pick item I (from 0) of picker N; a date/time picker takes yyyy-MM-dd or HH:mm
 refresh N                pull list N to refresh
 menu                     open the side menu
-back                     go back
+back                     the navigation bar's back arrow
 answer TEXT              answer the open alert or prompt (ok, cancel, yes, no, or the text to enter)
-calendar                 what the calendar draws: day numbers and appointments
+calendar                 what the calendar draws: day numbers (with their appointments' colour squares),
+                         headers, the selected day's appointments
 tapcal N                 tap item N of the calendar listing
-quit";
+quit                     leave the app (it saves its properties) and end";
 
         readonly List<object> numbered = new List<object>();
         readonly Queue<string> lines = new Queue<string>();
@@ -34,7 +36,7 @@ quit";
 
         public Phone()
         {
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (p, a) => alert = a);
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (p, a) => { alert = a; lines.Enqueue(AlertText()); });
             Acr.UserDialogs.UserDialogs.Presenter = new DialogPresenter(this);
             Host.Start();
         }
@@ -52,7 +54,7 @@ quit";
             }
             catch (Exception ex)
             {
-                result = "error: " + ex.Message;
+                result = "error: " + ex.Message + Environment.NewLine;
             }
             Host.Settle();
             var sb = new StringBuilder(result);
@@ -82,7 +84,8 @@ quit";
             }
         }
 
-        object Numbered(int n) => n >= 0 && n < numbered.Count ? numbered[n] : throw new ArgumentException("no item " + n + " (show numbers them)");
+        // The numbers are those 'show' gives for the screen as it is now.
+        object Numbered(int n) => Show() != null && n >= 0 && n < numbered.Count ? numbered[n] : throw new ArgumentException("no item " + n + " (show numbers them)");
 
         static Page Root => Application.Current.MainPage;
 
@@ -108,8 +111,6 @@ quit";
             var sb = new StringBuilder();
             Page page = CurrentPage;
             sb.AppendLine("== " + (page.Title ?? page.GetType().Name) + " ==");
-            foreach (var item in page.ToolbarItems)
-                sb.AppendLine(Number(item) + " toolbar: " + item.Text);
             ContentPage content = page as ContentPage;
             if (page is TabbedPage tabs)
             {
@@ -118,17 +119,28 @@ quit";
                     string badge = Plugin.Badge.Abstractions.TabBadge.GetBadgeText(child);
                     sb.AppendLine(Number(child) + " tab: " + child.Title + (string.IsNullOrEmpty(badge) ? "" : " (" + badge + ")") + (child == tabs.CurrentPage ? " *" : ""));
                 }
-                foreach (var item in tabs.CurrentPage.ToolbarItems)
-                    sb.AppendLine(Number(item) + " toolbar: " + item.Text);
                 content = tabs.CurrentPage as ContentPage;
             }
+            foreach (var item in page.ToolbarItems.Concat(content != page ? content?.ToolbarItems ?? Enumerable.Empty<ToolbarItem>() : Enumerable.Empty<ToolbarItem>()))
+                sb.AppendLine(Number(item) + " toolbar: " + item.Text + (item.Order == ToolbarItemOrder.Secondary ? " (in the overflow menu)" : ""));
             if (content?.Content != null)
                 Describe(content.Content, sb);
             if (alert != null)
-                sb.AppendLine("alert: " + alert.Title + " | " + alert.Message + " [" + string.Join("/", new[] { alert.Accept, alert.Cancel }.Where(s => s != null)) + "]");
+                sb.AppendLine(AlertText());
             if (pendingPromptText != null)
                 sb.AppendLine("prompt: " + pendingPromptText);
             return sb.ToString();
+        }
+
+        string AlertText() => "alert: " + alert.Title + Environment.NewLine + "  " + (alert.Message ?? "").Replace("\n", Environment.NewLine + "  ") + Environment.NewLine
+            + "  [" + string.Join("/", new[] { alert.Accept, alert.Cancel }.Where(s => s != null)) + "] (answer)";
+
+        // The user leaves the app: it goes to sleep, which saves Application.Properties.
+        public void Quit()
+        {
+            Host.Enter();
+            Application.Current.SendSleep();
+            Host.Settle();
         }
 
         string Number(object o)
@@ -149,7 +161,11 @@ quit";
                 case Button b: sb.AppendLine(Number(b) + " button: " + b.Text); return;
                 case Switch s: sb.AppendLine(Number(s) + " switch: " + (s.IsToggled ? "on" : "off")); return;
                 case CheckBox c: sb.AppendLine(Number(c) + " checkbox: " + (c.IsChecked ? "[x]" : "[ ]")); return;
-                case Picker pk: sb.AppendLine(Number(pk) + " picker: " + (pk.SelectedItem != null ? pk.ItemDisplayBinding == null ? pk.SelectedItem.ToString() : pk.Items[pk.SelectedIndex] : "(" + pk.Title + ")") + " of " + pk.Items.Count); return;
+                case Picker pk:
+                    sb.AppendLine(Number(pk) + " picker: " + (pk.SelectedIndex >= 0 ? pk.Items[pk.SelectedIndex] : "(" + pk.Title + ")") + " of " + pk.Items.Count);
+                    for (int i = 0; i < pk.Items.Count; i++)
+                        sb.AppendLine("      " + i + ": " + pk.Items[i]);
+                    return;
                 case DatePicker dp: sb.AppendLine(Number(dp) + " date: " + dp.Date.ToString("yyyy-MM-dd")); return;
                 case TimePicker tp: sb.AppendLine(Number(tp) + " time: " + tp.Time.ToString(@"hh\:mm")); return;
                 case Plugin.InputKit.Shared.Controls.RadioButton r: sb.AppendLine(Number(r) + " radio: " + (r.IsChecked ? "(o) " : "( ) ") + r.Text); return;
@@ -175,11 +191,11 @@ quit";
         static void Texts(Element element, List<string> texts)
         {
             if (element is Label l && !string.IsNullOrEmpty(l.Text))
-                texts.Add(l.Text);
+                texts.Add(l.Text + (l.Parent is Frame chip && chip.BackgroundColor != Color.Default ? " (on " + Calendar.Name(chip.BackgroundColor.ToAndroid()) + ")" : ""));
             else if (element is TextCell tc)
                 texts.Add(tc.Text);
-            else if (element is ViewCell vc && vc.View != null)
-                Texts(vc.View, texts);
+            else if (element is Image img && img.Source is FileImageSource file)
+                texts.Add("<" + file.File + ">");
             foreach (var child in ((IElementController)element).LogicalChildren)
                 Texts(child, texts);
         }
@@ -261,7 +277,8 @@ quit";
             public void Line(string text)
             {
                 if (text.StartsWith("loading: ")) Host.Busy = true;
-                else if (text == "loading hidden") Host.Busy = false;
+                // The error dialog takes the loading dialog's place.
+                else if (text == "loading hidden" || text.StartsWith("error dialog: ")) Host.Busy = false;
                 phone.lines.Enqueue(text);
             }
             public void Prompt(string text, Func<string, bool> answer) { phone.pendingPromptText = text; phone.pendingPrompt = answer; phone.lines.Enqueue("prompt: " + text); }

@@ -113,7 +113,8 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>Lays this view out at its element's bounds on the page (in pixels).</summary>
         public void UpdateLayout()
         {
-            if (Element == null)
+            // An element Xamarin.Forms has not sized yet is not laid out.
+            if (Element == null || Element.Width < 0 || Element.Height < 0)
                 return;
             Rectangle bounds = Platform.GetBoundsOnPage(Element);
             double density = Resources.DisplayMetrics.Density;

@@ -33,7 +33,7 @@ namespace Droid.Tests
         public DroidTests(Started started) => this.started = started;
 
         static int Numbered(string screen, string text) =>
-            int.Parse(screen.Split('\n').Select(l => l.Trim()).First(l => l.Contains("] " + text)).Split(']')[0].TrimStart('['));
+            int.Parse(screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("[") && l.Contains(text)).Split(']')[0].TrimStart('['));
 
         [Fact]
         public void LoginOpensTheCalendarWithTheServicesAppointments()
@@ -47,9 +47,15 @@ namespace Droid.Tests
 
             Assert.Contains("== Personale ==", phone.Run("show"));
             string calendar = phone.Run("calendar");
-            Assert.Contains(DateTime.Today.ToString("yyyy MMMM", System.Globalization.CultureInfo.CurrentCulture), calendar);
+            string month = DateTime.Today.ToString("yyyy MMMM", System.Globalization.CultureInfo.CurrentCulture);
+            Assert.Contains(month, calendar);
             phone.Run("tapcal " + Numbered(calendar, "22  @"));
             Assert.Contains("Ferie", phone.Run("calendar"));
+
+            // a calendar opened from the menu shows the current month too
+            phone.Run("menu");
+            phone.Run("tap " + Numbered(phone.Run("show"), "Tutti"));
+            Assert.Contains(month, phone.Run("calendar"));
         }
 
         static TControl Control<TElement, TControl>(TElement element) where TElement : Xamarin.Forms.View where TControl : Android.Views.View
