@@ -508,7 +508,7 @@ namespace Infragistics.Scheduler
                     this._recurrenceId = value;
 
                     // reset the member variable
-                    this._recurrence = null;
+                    this._recurrenceRoot = null;
 
                     this.InternalNotifyPropertyChanged(ActivityBase.RecurrenceIdPropertyName, oldRecurrenceId, this._recurrenceId);
 
