@@ -544,6 +544,7 @@ namespace Infragistics.Scheduler.Core
                 if ( currentRangeTimeSlots != null && currentRangeTimeSlots.Count > 0 )
                 {
                     this.CreateRectFromTimeSlotsAndAddToListOfTimeSlotRects( date, resource, isWorkingHourRange, currentRangeTimeSlots, activityAreaCellRects, gridColumnIndex );
+                    currentRangeTimeSlots.Clear( );
                 }
             }
         }
