@@ -106,9 +106,10 @@ namespace Infragistics.Scheduler.Core
                 switch ( this.DateDisplayPattern )
                 {
                     case DWDateDisplayPattern.ContiguousDateChunks:
-                        int chunksToAdd = ( int )timeSpanToAdd.TotalDays / _daysChunkSize;
+                        int chunkDays = ( int )( _dateRange.End.Date - _dateRange.Start.Date ).TotalDays + 1;
+                        int chunksToAdd = chunkDays / _daysChunkSize;
 
-                        if ( ( chunksToAdd * _daysChunkSize ) < ( int )timeSpanToAdd.TotalDays )
+                        if ( ( chunksToAdd * _daysChunkSize ) < chunkDays )
                             chunksToAdd += 1;
 
                         _totalPages = chunksToAdd;
@@ -201,7 +202,7 @@ namespace Infragistics.Scheduler.Core
             {
                 case DWDateDisplayPattern.ContiguousDateChunks:
 
-                    DateTime current = date.Date;
+                    DateTime current = _dateRange.Start.Date.AddDays( this.GetIndexOfPageContainingDate( date.Date ) * _daysChunkSize );
                     dates = new DateTime[_daysChunkSize];
 
                     for ( int i = 0; i < _daysChunkSize; i++ )
