@@ -25,14 +25,20 @@ namespace Infragistics.Scheduler.Core
 
 		public abstract DayOfWeek FirstDayOfWeek { get; }
 
-		public DayOfWeek FirstDayOfWeekOverride { get; set; }
+		DayOfWeek? _firstDayOfWeekOverride;
+
+		public DayOfWeek FirstDayOfWeekOverride
+		{
+			get { return _firstDayOfWeekOverride.GetValueOrDefault(); }
+			set { _firstDayOfWeekOverride = value; }
+		}
 
 		public DayOfWeek FirstDayOfWeekResolved
 		{
 			get
 			{
-				if (FirstDayOfWeekOverride != FirstDayOfWeek)
-					return FirstDayOfWeekOverride;
+				if (_firstDayOfWeekOverride.HasValue)
+					return _firstDayOfWeekOverride.Value;
 				else
 					return FirstDayOfWeek;
 			}
