@@ -347,7 +347,7 @@ namespace Infragistics.Scheduler.Core
                     var startStr = start.ToString(formats.MonthDayPattern, _dateTimeFormatInfo);
                     var endStr = end.ToString(formats.MonthDayPattern, _dateTimeFormatInfo);
 
-                    return string.Format(RangeFormatString, startStr, DateUtils.RangeSeparator, endStr);
+                    return startStr;
                 }
 
                 return start.ToString(formats.Full, _dateTimeFormatInfo);
