@@ -249,7 +249,7 @@ namespace Infragistics.Scheduler.Core
         public static DateTime SubtractOneMillisecond(DateTime value)
         {
             long ticks = value.Ticks - TicksPerMillisecond;
-            value = new DateTime(ticks);
+            value = new DateTime(ticks, value.Kind);
 
             return value;
         }
