@@ -122,9 +122,17 @@ namespace Infragistics.Scheduler.Core
             }
 
             // remove any remaining specifiers.
-            if (charCount > 0 && replacement != null)
+            if (charCount > 0)
             {
-                builder.Append(replacement);
+                if (charCount < minChars || (maxChars > 0 && charCount > maxChars))
+                {
+                    // Not a valid format string so just add what we pruned.
+                    builder.Append(specifier, charCount);
+                }
+                else if (replacement != null)
+                {
+                    builder.Append(replacement);
+                }
             }
             
             value = builder.ToString();
@@ -265,6 +273,11 @@ namespace Infragistics.Scheduler.Core
             if (start == 0 && end == length - 1)
             {
                 return value;
+            }
+
+            if (start > end)
+            {
+                return string.Empty;
             }
 
             length = end - start + 1;
