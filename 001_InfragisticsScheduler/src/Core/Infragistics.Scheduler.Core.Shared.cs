@@ -976,7 +976,7 @@ namespace Infragistics.Scheduler.Core {
             {
                 if ((newScrollOffset.Y < visualModelMonthView.ScrollAreaActualVisibleTop))
                 {
-                    this.NativeView.ScrollViewTo(viewModeInternal, ((int)(newScrollOffset.X)), ((int)(newScrollOffset.Y)), animated);
+                    this.NativeViewResolved.ScrollViewTo(viewModeInternal, ((int)(newScrollOffset.X)), ((int)(newScrollOffset.Y)), animated);
                 }
                 else
                 {
@@ -984,7 +984,7 @@ namespace Infragistics.Scheduler.Core {
                     {
                         double yOffset = ((newScrollOffset.Y - visualModelMonthView.ScrollAreaActualVisibleHeight) 
                                     + visualModelMonthView.MonthInfo.DaySize.Height);
-                        this.NativeView.ScrollViewTo(viewModeInternal, ((int)(newScrollOffset.X)), ((int)(yOffset)), animated);
+                        this.NativeViewResolved.ScrollViewTo(viewModeInternal, ((int)(newScrollOffset.X)), ((int)(yOffset)), animated);
                     }
                 }
             }
@@ -992,7 +992,7 @@ namespace Infragistics.Scheduler.Core {
             {
                 if ((newScrollOffset.X < visualModelMonthView.ScrollAreaActualVisibleLeft))
                 {
-                    this.NativeView.ScrollViewTo(viewModeInternal, ((int)(newScrollOffset.X)), ((int)(newScrollOffset.Y)), animated);
+                    this.NativeViewResolved.ScrollViewTo(viewModeInternal, ((int)(newScrollOffset.X)), ((int)(newScrollOffset.Y)), animated);
                 }
                 else
                 {
@@ -1000,7 +1000,7 @@ namespace Infragistics.Scheduler.Core {
                     {
                         double xOffset = ((newScrollOffset.X - visualModelMonthView.ScrollAreaActualVisibleWidth) 
                                     + visualModelMonthView.MonthInfo.DaySize.Width);
-                        this.NativeView.ScrollViewTo(viewModeInternal, ((int)(xOffset)), ((int)(newScrollOffset.Y)), animated);
+                        this.NativeViewResolved.ScrollViewTo(viewModeInternal, ((int)(xOffset)), ((int)(newScrollOffset.Y)), animated);
                     }
                 }
             }
