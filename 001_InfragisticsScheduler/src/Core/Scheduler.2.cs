@@ -228,7 +228,7 @@ namespace Infragistics.Scheduler.Core
 		internal static System.DateTime CreateDefaultMaximumDate()
 		{
 			System.DateTime now = System.DateTime.Now;
-			return new System.DateTime(now.Year + 5, now.Month, now.Day);
+			return new System.DateTime(now.Year + 5, now.Month, System.Math.Min(now.Day, System.DateTime.DaysInMonth(now.Year + 5, now.Month)));
 		}
 
 		[XamWrapperCreateDefaultValue]
@@ -250,7 +250,7 @@ namespace Infragistics.Scheduler.Core
 		internal static System.DateTime CreateDefaultMinimumDate()
 		{
 			System.DateTime now = System.DateTime.Now;
-			return new System.DateTime(now.Year - 5, now.Month, now.Day);
+			return new System.DateTime(now.Year - 5, now.Month, System.Math.Min(now.Day, System.DateTime.DaysInMonth(now.Year - 5, now.Month)));
 		}
 
 		public Brush MonthViewDayActivityIndicatorBrush
