@@ -352,6 +352,9 @@ namespace Infragistics.Scheduler.Core
 				size = this.NativeView.MeasureString(text, fontInfo, role, 0);
 			}
 
+			if (size.Width > availableWidth || size.Height > availableHeight)
+				fontInfo.FontSize -= 1;
+
 			return fontInfo;
 		}
 		internal ILayoutEngine GetLayoutEngine(ViewModeInternal viewModeInternal)
@@ -546,6 +549,8 @@ namespace Infragistics.Scheduler.Core
 
 				if (layoutEngine != null)
 				{
+					bool previousRefreshSuspended = this.RefreshSuspended;
+
 					try
 					{
 						// While this is set, Refresh() returns immediately, so the content-size
@@ -628,7 +633,7 @@ namespace Infragistics.Scheduler.Core
 					finally
 					{
 						// always make sure to undo the refresh suspend
-						this.RefreshSuspended = false;
+						this.RefreshSuspended = previousRefreshSuspended;
 					}
 
 					layoutEngine.InvalidateVisibility(visibilityEngine.CreateCalculateAction(this, visualModel, spatialEngine,true));
@@ -1022,7 +1027,7 @@ namespace Infragistics.Scheduler.Core
 			DateTime firstDate = Utilities.GetFirstDateInMonth(visualModel.MinimumDate);
 			DateTime lastDate = Utilities.GetLastDateInMonth(visualModel.MaximumDate, this.DateTimeFormatProvider);
 
-			return month >= firstDate && month <= lastDate;
+			return month.Date >= firstDate && month.Date <= lastDate;
 		}
 
 		private DateTime GetMonthViewScrollToDate()
