@@ -197,7 +197,7 @@ namespace Infragistics.Scheduler.Core
             _lines.AddRange(lines);
             var result = _lines.ToArray();
 
-            if (result != old)
+            if (!result.SequenceEqual(old))
                 this.OnPropertyChanged(LinesPropertyName, old, result);
         }
         #endregion
