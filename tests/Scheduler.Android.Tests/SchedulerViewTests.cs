@@ -253,7 +253,7 @@ namespace Scheduler.Android.Tests
 
         [Theory]
         [InlineData("16", "DayClicked 2026-03-16")]
-        [InlineData("MO", "DayOfWeekHeaderClicked 1 3/2026")]
+        [InlineData("MON", "DayOfWeekHeaderClicked 1 3/2026")]
         [InlineData("2026 March", "MonthHeaderClicked 3/2026")]
         [InlineData("10", "WeekNumberClicked 10 3/2026")]
         public void TappingAMonthElementRaisesItsEvent(string text, string expected)

@@ -292,11 +292,11 @@ namespace Infragistics.Scheduler.Core
                 var width = (int)_currDayOfWeekHeaderSize.Width;
                 if ( _currDayOfWeekHeaderSizeFull.Width <= width )
                 {
-                    modelMonthView.DayOfWeekFormat = DayOfWeekFormat.Abbreviated;
+                    modelMonthView.DayOfWeekFormat = DayOfWeekFormat.Full;
                 }
                 else if ( _currDayOfWeekHeaderSizeAbbreviated.Width <= width )
                 {
-                    modelMonthView.DayOfWeekFormat = DayOfWeekFormat.Shortest;
+                    modelMonthView.DayOfWeekFormat = DayOfWeekFormat.Abbreviated;
                 }
                 else
                 {
