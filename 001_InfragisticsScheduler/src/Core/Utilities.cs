@@ -180,7 +180,7 @@ namespace Infragistics.Scheduler.Core
         internal static string DictionaryKeyFromDate(DateTime date)
         {
             // The default dictionary uses the day/month/year as a key
-            return date.Date.ToString("MM-dd-yyyy");
+            return date.Date.ToString("MM-dd-yyyy", System.Globalization.CultureInfo.InvariantCulture);
         }
         #endregion
 
