@@ -93,7 +93,12 @@ namespace Infragistics.Scheduler.Core
             if (ctor == null)
                 return false;
 
-            value = ctor.Invoke(null);
+            ParameterInfo[] ctorParams = ctor.GetParameters();
+            object[] args = new object[ctorParams.Length];
+            for (int i = 0; i < args.Length; i++)
+                args[i] = Type.Missing;
+
+            value = ctor.Invoke(args);
             return value != null;
         }
 
