@@ -220,7 +220,7 @@ namespace Infragistics.Scheduler.Core
                 layout.LayoutItems.Add(GridLayoutItem.CreateForItem(apptStartTimeText).InGridLocation(i2 * ROWS_PER_APPT + 1, 0, 1, 1));
                 layout.LayoutItems.Add(GridLayoutItem.CreateForItem(apptEndTimeText).InGridLocation(i2 * ROWS_PER_APPT + 2, 0, 1, 1));
 
-                layout.LayoutItems.Add(GridLayoutItem.CreateForItem(apptSubjectText).InGridLocation(i2 * ROWS_PER_APPT + 1, 3, 1, 1));
+                layout.LayoutItems.Add(GridLayoutItem.CreateForItem(apptSubjectText).InGridLocation(i2 * ROWS_PER_APPT + 1, 2, 1, 1));
                 layout.LayoutItems.Add(GridLayoutItem.CreateForItem(apptLocationText).InGridLocation(i2 * ROWS_PER_APPT + 2, 2, 1, 1));
 
                 layout.LayoutItems.Add(GridLayoutItem.CreateForItem(apptColorBar).InGridLocation(i2 * ROWS_PER_APPT + 1, 1, 2, 1));
