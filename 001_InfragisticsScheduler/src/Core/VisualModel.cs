@@ -431,6 +431,12 @@ namespace Infragistics.Scheduler.Core
                 {
                     return cachedInfo.CalculatedFontInfo;
                 }
+
+                cachedInfo.CalculatedBasedOnDesiredFontInfo = Utilities.FontInfoFromFontInfo(desiredFont, false);
+                cachedInfo.CalculatedBasedOnAvailableWidth = availableWidth;
+                cachedInfo.CalculatedBasedOnAvailableHeight = availableHeight;
+                cachedInfo.CalculatedBasedOnMaxFontSize = maxFontSize;
+                cachedInfo.CalculatedBasedOnText = text;
             }
             else
             {
