@@ -41,7 +41,7 @@ namespace Infragistics.Scheduler.Core
                     for (int i = 0; i < maxDateExport; i++)
                     {
                         TimeRange tr = this.VisibleTimeSlots[i].TimeRange;
-                        sb.Append(tr.Start.Ticks.ToString() + "-" + tr.Start.Ticks.ToString() + ", ");
+                        sb.Append(tr.Start.Ticks.ToString() + "-" + tr.End.Ticks.ToString() + ", ");
                     }
                 }
             }
