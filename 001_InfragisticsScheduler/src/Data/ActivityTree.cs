@@ -713,7 +713,7 @@ namespace Infragistics.Scheduler.Data
 				}
 			}
 
-			recurrenceId = value as string;
+			recurrenceId = gotRecurrenceId ? value as string : null;
 
 			// validate the recurrence before the wrappers are created
 			DateRecurrenceParseError parseError = null;
