@@ -421,13 +421,13 @@ namespace Infragistics.Scheduler.Data
         #region operators - Equal and NotEqual
 
         /// <summary>
-        /// A null on either side, including both sides, gives false here and true from !=.
+        /// A null on one side only gives false here and true from !=; two nulls are equal.
         /// </summary>
         public static bool operator ==(DataObjectWrapper x, DataObjectWrapper y)
         {
             if ((object)x == null || (object)y == null)
             {
-                return false;
+                return (object)x == (object)y;
             }
 
             return x.Equals((object)y);
@@ -437,7 +437,7 @@ namespace Infragistics.Scheduler.Data
         {
             if ((object)x == null || (object)y == null)
             {
-                return true;
+                return (object)x != (object)y;
             }
 
             return !x.Equals((object)y);
