@@ -103,7 +103,7 @@ namespace Infragistics.Scheduler.Data
 
 				while (currentDay.Year == this.Year && currentDay.Month == this.Month)
 				{
-					if (currentDay >= range.Start)
+					if (currentDay >= range.Start.Date)
 					{
 						foreach (IActivityDataObject wrapper in _fullySpanning)
 						{
@@ -252,6 +252,9 @@ namespace Infragistics.Scheduler.Data
 						continue;
 
 					listToPopulate.Add( wrapper.DataObject);
+
+					if (isHasActivityQuery)
+						return true;
 				}
 			}
 
