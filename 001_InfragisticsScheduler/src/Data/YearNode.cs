@@ -165,7 +165,7 @@ namespace Infragistics.Scheduler.Data
 				return;
 			}
 
-			int start = 1, end = _months.Length - 1;
+			int start = 1, end = _months.Length;
 
 			if (null != previousRange)
 			{
