@@ -991,7 +991,7 @@ namespace Infragistics.Layout
         {
             this.DirtyCalculations(true);
 
-            if (e.Action == NotifyCollectionChangedAction.Add)
+            if (e.Action == NotifyCollectionChangedAction.Add || e.Action == NotifyCollectionChangedAction.Replace)
             {
                 foreach (var item in e.NewItems)
                 {
@@ -1001,7 +1001,8 @@ namespace Infragistics.Layout
                     }
                 }
             }
-            else if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Replace)
+
+            if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Replace)
             {
                 foreach (var item in e.OldItems)
                 {
@@ -1023,7 +1024,8 @@ namespace Infragistics.Layout
             this.DirtyCalculations(true);
 
             if (e.Action == NotifyCollectionChangedAction.Add ||
-                e.Action == NotifyCollectionChangedAction.Move)
+                e.Action == NotifyCollectionChangedAction.Move ||
+                e.Action == NotifyCollectionChangedAction.Replace)
             {
                 foreach (var item in e.NewItems)
                 {
