@@ -249,5 +249,15 @@ namespace Scheduler.Core.Tests
             Assert.Empty(days("Single"));
             Assert.DoesNotContain(items, i => i.Id == "2");
         }
+
+        [Fact]
+        public void RootLookupIgnoresCaseAlsoAfterTheEleventhRoot()
+        {
+            var storage = new RecurrenceStorageManager<ActivityBase>();
+            for (int i = 1; i <= 11; i++)
+                storage.Add(new Appointment { Id = "R" + i });
+            storage.Add(new Appointment { Id = "r1" });
+            Assert.Equal("R2", storage["r2"].Id);
+        }
     }
 }

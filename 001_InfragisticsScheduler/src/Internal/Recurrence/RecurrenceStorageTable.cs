@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Infragistics.Scheduler.Core;
 
 namespace Infragistics.Scheduler.Internal.Recurrence
 {
@@ -40,8 +41,18 @@ namespace Infragistics.Scheduler.Internal.Recurrence
 																return default(T);
 												}
 												T result = default(T);
-												this._table.TryGetValue(id, out result);
-												return result;
+												if (this._table.TryGetValue(id, out result))
+												{
+																return result;
+												}
+												foreach (T current in this._table.Values)
+												{
+																if (Utils.StringEquals(current.Id, id, true))
+																{
+																				return current;
+																}
+												}
+												return default(T);
 								}
 
 								protected override IEnumerator<T> GetEnumerator()
