@@ -67,7 +67,10 @@ namespace Infragistics.Scheduler
                 {
                     this.ValidateStart(value);
                     _start = value;
-                    this.Normalize();
+                    if (_end != TimeSpan.Zero)
+                    {
+                        this.Normalize();
+                    }
                 }
             }
         }
