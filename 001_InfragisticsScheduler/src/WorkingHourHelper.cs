@@ -43,7 +43,7 @@ namespace Infragistics.Scheduler
                 {
                     _workdays = GetWorkdays(_resources,
                                             _control.DaysOfWeekSettings,
-                                            _control.DateTimeFormatProvider) as List<DayOfWeek>;
+                                            _orderedByFirstDayOfWeek ? _control.DateTimeFormatProvider : null) as List<DayOfWeek>;
                 }
 
                 return _workdays;
