@@ -159,7 +159,7 @@ namespace Infragistics.Scheduler
 
         private static void EnsureTimeSpanValid(TimeSpan value, string paramName)
         {
-            if (value < TimeSpan.Zero || value >= OneDay)
+            if (value < TimeSpan.Zero || value > OneDay || (value == OneDay && paramName != EndPropertyName))
             {
                 throw new ArgumentOutOfRangeException(paramName);
             }
