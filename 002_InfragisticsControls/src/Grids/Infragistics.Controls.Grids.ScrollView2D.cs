@@ -550,6 +550,12 @@ namespace Infragistics.Controls.Grids
             _activePointerID = -1;
             _isDragging = false;
 
+            _left.OnRelease();
+            _top.OnRelease();
+            _right.OnRelease();
+            _bottom.OnRelease();
+            this.PostInvalidateOnAnimation();
+
             DiscardTracker();
         }
 
