@@ -251,6 +251,23 @@ namespace Scheduler.Android.Tests
             Assert.Equal(new TimeSpan(11, 0, 0), view.SelectedTimeRange.Start);
         }
 
+        [Fact]
+        public void AfterALandscapeProbeMeasureThePortraitLayoutSplitsMonthAndAgendaForPortrait()
+        {
+            var view = CreateView();
+            var portrait = view.ViewSplitOrientation;
+
+            // A parent measures a landscape size twice, then measures and lays out the portrait size again.
+            int wide = View.MeasureSpec.MakeMeasureSpec(PhoneHeight, MeasureSpecMode.Exactly);
+            int low = View.MeasureSpec.MakeMeasureSpec(PhoneWidth, MeasureSpecMode.Exactly);
+            view.Measure(wide, low);
+            view.RequestLayout();
+            view.Measure(wide, low);
+            Lay(view);
+
+            Assert.Equal(portrait, view.ViewSplitOrientation);
+        }
+
         [Theory]
         [InlineData("16", "DayClicked 2026-03-16")]
         [InlineData("MON", "DayOfWeekHeaderClicked 1 3/2026")]

@@ -145,7 +145,7 @@ namespace Infragistics.Controls.Scheduler
             _currViewSplitOrientation = this.Implementation.ViewSplitOrientation;
 
             bool didSizeChange = false;
-            if (_currWidth == oldWidth && _currHeight == oldHeight && _currViewModeCount == oldViewModeCount && _currViewSplitOrientation == oldViewSplitOrientation)
+            if (_currWidth != oldWidth || _currHeight != oldHeight || _currViewModeCount != oldViewModeCount || _currViewSplitOrientation != oldViewSplitOrientation)
                 didSizeChange = true;
 
             // Rebuilds both rect arrays for the new size before any child is measured against
