@@ -175,7 +175,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
 		{
 			if (_xamarinFormElement != null)
 			{
-				OnElementChanged(_xamarinFormElement, null);
+				this.XamarinFormElement = null;
 			}
 		}
 
