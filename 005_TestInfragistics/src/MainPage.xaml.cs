@@ -57,7 +57,7 @@ namespace TestInfragistics
         }
 
 
-        public void PopulateActivities(string tipologia)
+        public async void PopulateActivities(string tipologia)
         {
             //risorse
             ObservableCollection<ScheduleResource> resources = new ObservableCollection<ScheduleResource>();
@@ -84,7 +84,7 @@ namespace TestInfragistics
                         var clientApp = new HttpClient();
                         string uri = "http://scheduling.example" + "/api/Appuntamento/GetAppuntamentoTecnico?u=" + ut.uteId.ToString() + "&t=" + ut.ute_samIdTecnico.ToString() + "&tip=" + tipologia + "" + "&year=" + year.ToString() + "&month=" + month.ToString() + "&day=" + day.ToString() + "";
 
-                        var response = client.GetStringAsync(uri).GetAwaiter().GetResult();
+                        var response = await client.GetStringAsync(uri);
                         var app = JsonConvert.DeserializeObject<JSONAppuntamento>(response);
                         if (app != null)
                         {
@@ -216,6 +216,12 @@ namespace TestInfragistics
                                                         sc.Subject = s.Descrizione;
 
                                                     }
+                                                    else
+                                                    {
+                                                        sc.ResourceId = resources[5].Id;
+                                                        sc.Subject = s.Descrizione;
+                                                        sc.Location = s.TecniciPartecipanti;
+                                                    }
                                                 }
 
                                             }
@@ -330,11 +336,13 @@ namespace TestInfragistics
                     catch (Exception ex)
                     {
                         string str = ex.StackTrace;
+                        await DisplayAlert("Errore", ex.Message, "ok");
                     }
                 }
             }
             catch (Exception ex)
             {
+                await DisplayAlert("Errore", ex.Message, "ok");
             }
 
 
@@ -398,7 +406,7 @@ namespace TestInfragistics
         private void scheduler_SelectedDateChanged(object sender, SelectedDateChangedEventArgs e)
         {
              DateTime date = scheduler.SelectedDate.Date;
-             if (date.Month != this.date.Month)
+             if (date != this.date)
              {
                 this.date = date;
                 this.year = date.Year; 

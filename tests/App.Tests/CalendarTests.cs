@@ -20,14 +20,16 @@ namespace App.Tests
         static List<Appuntamenti> Month(int user, int technician, string tip, DateTime month) =>
             Get<JSONAppuntamento>("http://scheduling.example/api/Appuntamento/GetAppuntamentoTecnico?u=" + user + "&t=" + technician + "&tip=" + tip + "&year=" + month.Year + "&month=" + month.Month + "&day=1").appuntamenti;
 
+        // The page loads its appointments without blocking: what it shows once they have come.
         static List<Appuntamento> Shown(MainPage page) =>
-            ((ScheduleListDataSource)page.FindByName<XamScheduler>("scheduler").DataSource).AppointmentItemsSource.Cast<Appuntamento>().ToList();
+            ((ScheduleListDataSource)WaitFor(() => page.FindByName<XamScheduler>("scheduler").DataSource)).AppointmentItemsSource.Cast<Appuntamento>().ToList();
 
         static MainPage Open(string user, string password, string view, IDictionary<string, object> properties = null)
         {
             NewApp(properties);
             var page = new MainPage(User(user, password), view, user);
             Enable(page);
+            Shown(page);
             return page;
         }
 
@@ -58,7 +60,13 @@ namespace App.Tests
             Settle();
         }
 
-        static void Refresh(MainPage page) => ((IMenuItemController)page.ToolbarItems.First(t => t.Text == "Aggiorna")).Activate();
+        static void Refresh(MainPage page)
+        {
+            var scheduler = page.FindByName<XamScheduler>("scheduler");
+            var before = WaitFor(() => scheduler.DataSource);
+            ((IMenuItemController)page.ToolbarItems.First(t => t.Text == "Aggiorna")).Activate();
+            WaitFor(() => scheduler.DataSource == before ? null : scheduler.DataSource);
+        }
 
         static string Field(Appuntamenti a, string name) => name == "" ? "" : (string)typeof(Appuntamenti).GetProperty(name).GetValue(a);
 
@@ -105,7 +113,7 @@ namespace App.Tests
         [InlineData("giulia.neri", "Nome1", "Luogo2", "ff1172bc", "ID3", "TecniciPartecipanti", "Ubicazione")]
         [InlineData("mario.rossi", "Auto1", "Attività2", "ff1172bc", "ID3", "Macchina", "Descrizione")]
         [InlineData("mario.rossi", "Nome1", "Luogo2", "ffdca86c", "ID5", "Descrizione", "Ubicazione")]
-        [InlineData("giulia.neri", "Nome1", "Luogo2", "ff252850", null, null, "Macchina")]
+        [InlineData("giulia.neri", "Nome1", "Luogo2", "ff252850", "ID6", "Descrizione", "TecniciPartecipanti")]
         [InlineData("mario.rossi", "Nome1", "Altro", "ff1172bc", "ID3", "Ubicazione", "Macchina")]
         public void Calendar_Personale_UsesTheSavedSettings(string user, string campo1, string campo2, string colour, string resource, string subject, string location)
         {
@@ -139,12 +147,14 @@ namespace App.Tests
             Assert.Contains(Shown(page), a => a.Descrizione == "Sopralluogo");
         }
 
-        [Fact]
-        public void Calendar_AnotherMonth_IsWhatTheNextReloadAsksFor()
+        [Theory]
+        [InlineData(1)]
+        [InlineData(12)]
+        public void Calendar_AnotherMonth_IsWhatTheNextReloadAsksFor(int months)
         {
             var page = Open("mario.rossi", "rossi2026", "Personale");
             Show(page);
-            var next = DateTime.Today.AddMonths(1);
+            var next = DateTime.Today.AddMonths(months);
 
             page.FindByName<XamScheduler>("scheduler").SelectedDate = next;
             Assert.Equal(Month(1, 101, "Personale", DateTime.Today).Select(a => a.Id), Shown(page).Select(a => a.Id));
