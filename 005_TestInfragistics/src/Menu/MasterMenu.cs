@@ -107,10 +107,18 @@ namespace TestInfragistics.Menu
             }
         }
 
-        private void ListMenu_ItemTapped(object sender, ItemTappedEventArgs e)
+        private async void ListMenu_ItemTapped(object sender, ItemTappedEventArgs e)
         {
             var menu = e.Item as Menu;
-            ListMenAsync(menu);
+            try
+            {
+                await ListMenAsync(menu);
+            }
+            catch (Exception ex)
+            {
+                UserDialogs.Instance.HideLoading();
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
         }
 
         //click del menu
