@@ -31,7 +31,7 @@ namespace TestInfragistics.Options
 
 			if (Application.Current.Properties.ContainsKey("Campo1") && Application.Current.Properties.ContainsKey("Campo2"))
 			{
-				if ((string)Application.Current.Properties["Campo1"] != "" && (string)Application.Current.Properties["Campo1"] != "")
+				if ((string)Application.Current.Properties["Campo1"] != "" && (string)Application.Current.Properties["Campo2"] != "")
 				{
 					if ((string)Application.Current.Properties["Campo1"] == null)
 					{
