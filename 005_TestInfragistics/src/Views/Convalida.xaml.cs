@@ -99,9 +99,10 @@ namespace TestInfragistics.Views
 
             try
             {
+                bool inviato = await Task.Run(() => PostDataAsync());
                 using (System.Transactions.TransactionScope transaction = new System.Transactions.TransactionScope())
                 {
-                    if (PostDataAsync())
+                    if (inviato)
                         {
                             System.Transactions.Transaction.Current.TransactionCompleted +=
                                 (Object Sender, System.Transactions.TransactionEventArgs EventArgs) =>
@@ -224,16 +225,18 @@ namespace TestInfragistics.Views
 
                 var content = new StringContent(JsonConvert.SerializeObject(rendicontazione), Encoding.UTF8, "application/json");
 
-                var httpPostClient = new System.Net.Http.HttpClient();
-                var result = httpPostClient.PostAsync("http://servizisam.example/api/Appuntamento/PostConvalida", content).GetAwaiter().GetResult();
+                using (var httpPostClient = new System.Net.Http.HttpClient())
+                {
+                    var result = httpPostClient.PostAsync("http://servizisam.example/api/Appuntamento/PostConvalida", content).GetAwaiter().GetResult();
 
-                if (result.IsSuccessStatusCode)
-                {
-                    return true;
-                }
-                else
-                {
-                    return false;
+                    if (result.IsSuccessStatusCode)
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
                 }
 
             }
