@@ -246,10 +246,17 @@ namespace TestInfragistics.Views
             this.ToolbarItems.Add(MenuItemCliente);
         }
         //funzione che mi gestisce il filtro per Ente nella lista Totali
-        void OnItemClicked(object sender, EventArgs e)
+        async void OnItemClicked(object sender, EventArgs e)
         {
             var mi = ((ToolbarItem)sender);
-            EnteFiltroAsync();
+            try
+            {
+                await EnteFiltroAsync();
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Errore", ex.Message, "Ok");
+            }
         }
         private async Task EnteFiltroAsync()
         {
@@ -290,9 +297,16 @@ namespace TestInfragistics.Views
         }
 
         //funzione che mi gestisce il filtro per Richiedente nella lista Totali
-        void ClienteOnItemClicked(object sender, EventArgs e)
+        async void ClienteOnItemClicked(object sender, EventArgs e)
         {
-            ClienteFiltroAsync();
+            try
+            {
+                await ClienteFiltroAsync();
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Errore", ex.Message, "Ok");
+            }
         }
         private async Task ClienteFiltroAsync()
         {
@@ -333,10 +347,17 @@ namespace TestInfragistics.Views
         }
 
         //funzione che mi gestisce il filtro per Oggetto nella lista Totali
-        void OggettoOnItemClicked(object sender, EventArgs e)
+        async void OggettoOnItemClicked(object sender, EventArgs e)
         {
             var mi = ((ToolbarItem)sender);
-            OggettoFiltroAsync();
+            try
+            {
+                await OggettoFiltroAsync();
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Errore", ex.Message, "Ok");
+            }
         }
         private async Task OggettoFiltroAsync()
         {
