@@ -78,7 +78,7 @@ namespace Droid.Tests
             var background = (GradientDrawable)control.Background;
             Assert.Equal(0, background.FillColor.A);
             Assert.Equal(0, background.StrokeWidth);
-            Assert.Equal(Android.Text.InputTypes.TextFlagMultiLine, control.InputType);
+            Assert.Equal(Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagMultiLine, control.InputType);
         }
 
         [Fact]

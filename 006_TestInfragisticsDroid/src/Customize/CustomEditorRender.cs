@@ -25,7 +25,7 @@ namespace TestInfragistics.Droid.Customize
                 GradientDrawable gd = new GradientDrawable();
                 gd.SetColor((int)Xamarin.Forms.Color.Transparent.ToAndroid());
                 Control.SetBackgroundDrawable(gd);
-                Control.SetRawInputType(InputTypes.TextFlagMultiLine);
+                Control.SetRawInputType(Control.InputType | InputTypes.TextFlagMultiLine);
             }
         }
     }
