@@ -19,7 +19,7 @@ namespace TestInfragistics.Droid.Customize
             var nativePicker = e.NewElement;
             var picker = Element;
 
-            if (Control != null)
+            if (Control != null && nativePicker != null)
             {
                 nativePicker.TextColor = picker.TextColor;
                 nativePicker.BackgroundColor = picker.BackgroundColor;
