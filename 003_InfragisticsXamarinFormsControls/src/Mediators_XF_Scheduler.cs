@@ -142,7 +142,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
         {
             if (_xamarinFormElement != null)
             {
-                this.OnElementChanged((TElement)this._xamarinFormElement, null);
+                this.XamarinFormElement = null;
             }
         }
 

@@ -60,7 +60,7 @@ namespace Infragistics.XamarinForms.Controls.Scheduler
         {
 			if (this._xamarinFormElement != null)
 	        {
-				this.OnElementChanged(this._xamarinFormElement, null);
+				this.XamarinFormElement = null;
 			}
         }
 
