@@ -166,6 +166,17 @@ namespace Scheduler.Core.Tests
         }
 
         [Theory]
+        [InlineData("2026-11-20", "2027-01-10")]
+        [InlineData("2025-12-01", "2027-02-01")]
+        public void AppointmentSpanningAWholeMonthOrYear_IsFoundByAQueryStartingAfterMidnight(string start, string end)
+        {
+            var items = new List<RecurrenceTests.Item> { new RecurrenceTests.Item { Id = "1", Subject = "Trasferta", Start = DateTime.Parse(start), End = DateTime.Parse(end) } };
+            var dataSource = new ScheduleListDataSource { AppointmentItemsSource = items };
+            var query = new DateTimeRange(Day.AddHours(9), Day.AddHours(11));
+            Assert.Equal("Trasferta", dataSource.GetAppointmentsInRange(query, null).Appointments.Single().Subject);
+        }
+
+        [Theory]
         [InlineData(DayOfWeek.Saturday, false, false, null)]
         [InlineData(DayOfWeek.Monday, true, false, "8-17")]
         [InlineData(DayOfWeek.Tuesday, true, true, "10-12")]

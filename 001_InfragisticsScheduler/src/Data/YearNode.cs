@@ -112,7 +112,7 @@ namespace Infragistics.Scheduler.Data
 
 				while (currentMonth.Year == this.Year)
 				{
-					if (currentMonth >= range.Start)
+					if (currentMonth >= range.Start.Date)
 					{
 						foreach (IActivityDataObject wrapper in _fullySpanning)
 						{
