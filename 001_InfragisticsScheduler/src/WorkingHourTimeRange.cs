@@ -85,7 +85,7 @@ namespace Infragistics.Scheduler
 
         private static void SerializeTimeSpan(StringBuilder sb, TimeSpan span)
         {
-            int hours = span.Hours, minutes = span.Minutes, seconds = span.Seconds;
+            int hours = span.Days * 24 + span.Hours, minutes = span.Minutes, seconds = span.Seconds;
 
             sb.Append(hours);
 
