@@ -35,7 +35,7 @@ namespace Services
 
         static void Map(WebApplication app, Store store)
         {
-            // E1: us and pw are Decrypt.Encode of username and password; the stored ones are encoded the same way.
+            // us and pw are Decrypt.Encode of username and password; the stored ones are encoded the same way.
             app.MapGet("/api/User/GetUser", (string us, string pw) =>
             {
                 var decrypt = new TestInfragistics.Decrypt.Decrypt();
@@ -48,7 +48,7 @@ namespace Services
                 }
             });
 
-            // E2: the appointments of the month asked, for the technician, the user's sector or everyone.
+            // the appointments of the month asked, for the technician, the user's sector or everyone.
             app.MapGet("/api/Appuntamento/GetAppuntamentoTecnico", (int u, int t, string tip, int year, int month) =>
             {
                 var from = new DateTime(year, month, 1);
@@ -70,7 +70,7 @@ namespace Services
                 }
             });
 
-            // E3: stores the validation on the appointment.
+            // stores the validation on the appointment.
             app.MapPost("/api/Appuntamento/PostConvalida", (Convalida log) =>
             {
                 lock (store)
@@ -83,7 +83,7 @@ namespace Services
                 }
             });
 
-            // E4: the calls of the assignee, of the assignee's sector, or all of them.
+            // the calls of the assignee, of the assignee's sector, or all of them.
             app.MapGet("/api/Chiamate/GetChiamate", (int idAssegnatario, string tipologia) =>
             {
                 lock (store)
@@ -103,14 +103,14 @@ namespace Services
                 }
             });
 
-            // E5: clients, cars and technicians (the app leaves out blocked, disabled and deleted ones itself).
+            // clients, cars and technicians (the app leaves out blocked, disabled and deleted ones itself).
             app.MapGet("/api/Appuntamento/GetInfoAppuntamento", () =>
             {
                 lock (store)
                     return Results.Ok(new { cliente = store.clienti, macchina = store.macchine, tecnici = store.utenti.Select(u => UserJson(store, u)).ToList(), messaggioErrore = (string)null });
             });
 
-            // E6: the cars no appointment books in the period; the dates come as DateTime.ToString() of the device.
+            // the cars no appointment books in the period; the dates come as DateTime.ToString() of the device.
             app.MapGet("/api/Appuntamento/GetMacchinaDay", (string DataInizio, string DataFine) =>
             {
                 if (!TryParseDate(DataInizio, out var from) || !TryParseDate(DataFine, out var to))
@@ -119,7 +119,7 @@ namespace Services
                     return Results.Ok(store.macchine.Where(m => !store.appuntamenti.Any(a => a.IdMacchina == m.Id && Store.Overlaps(a.Inizio, a.Fine, from, to))).ToList());
             });
 
-            // E7: a new appointment for its technicians; unknown client 404, overlap with one of theirs 400.
+            // a new appointment for its technicians; unknown client 404, overlap with one of theirs 400.
             app.MapPost("/api/Appuntamento/PostAppuntamento", (NuovoAppuntamento n) =>
             {
                 lock (store)

@@ -14,7 +14,7 @@ using static App.Tests.AppHost;
 
 namespace App.Tests
 {
-    // Jobs 4, 5 and 7: the calendar, its appointments' details and the display settings it uses.
+    // The calendar, its appointments' details and the display settings it uses.
     public class CalendarTests
     {
         static List<Appuntamenti> Month(int user, int technician, string tip, DateTime month) =>

@@ -11,7 +11,7 @@ using static App.Tests.AppHost;
 
 namespace App.Tests
 {
-    // Job 8: calls in tabs with badges, coloured status, details, refresh and filters.
+    // Calls in tabs with badges, coloured status, details, refresh and filters.
     public class CallsTests
     {
         static List<Call> Calls(int technician, string tipologia) =>

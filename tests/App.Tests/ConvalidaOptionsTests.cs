@@ -15,7 +15,7 @@ using static App.Tests.AppHost;
 
 namespace App.Tests
 {
-    // Job 6 (validation) and the settings page of job 7.
+    // The validation page and the calendar's settings page.
     public class ConvalidaOptionsTests
     {
         static List<Appuntamenti> Month(DateTime month) =>

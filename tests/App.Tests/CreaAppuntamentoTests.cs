@@ -13,7 +13,7 @@ using static App.Tests.AppHost;
 
 namespace App.Tests
 {
-    // Job 9: create an appointment.
+    // Creating an appointment.
     public class CreaAppuntamentoTests
     {
         static List<Appuntamenti> Appointments(int user, int technician, string tip, DateTime month) =>

@@ -9,7 +9,7 @@ using static App.Tests.AppHost;
 
 namespace App.Tests
 {
-    // Jobs 1-3: start, log in, menu.
+    // Start, log in and the menu.
     public class LoginMenuTests
     {
         [Fact]

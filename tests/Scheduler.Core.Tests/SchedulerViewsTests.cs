@@ -12,10 +12,10 @@ using Xunit;
 namespace Scheduler.Core.Tests
 {
     /// <summary>
-    /// The scheduler core's jobs, through its own classes as a platform host drives them: a data
+    /// The scheduler core's views, through its own classes as a platform host drives them: a data
     /// source of appointments and resources shown in the month, day/week and agenda views.
     /// </summary>
-    public class SchedulerJobsTests
+    public class SchedulerViewsTests
     {
         private static readonly DateTime Day = new DateTime(2026, 12, 10);
 
