@@ -81,7 +81,6 @@ namespace TestInfragistics
                     try
                     {
                         ObservableCollection<Infragistics.Scheduler.Appointment> activities = new ObservableCollection<Infragistics.Scheduler.Appointment>();
-                        var clientApp = new HttpClient();
                         string uri = "http://scheduling.example" + "/api/Appuntamento/GetAppuntamentoTecnico?u=" + ut.uteId.ToString() + "&t=" + ut.ute_samIdTecnico.ToString() + "&tip=" + tipologia + "" + "&year=" + year.ToString() + "&month=" + month.ToString() + "&day=" + day.ToString() + "";
 
                         var response = await client.GetStringAsync(uri);

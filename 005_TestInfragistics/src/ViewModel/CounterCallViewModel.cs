@@ -16,7 +16,6 @@ namespace TestInfragistics.ViewModel
             try { 
             using (HttpClient client = new HttpClient())
             {
-                var client2 = new HttpClient();
                 String getURL = "http://services.example/api/Chiamate/GetChiamate?idAssegnatario=" + IdAssegnatario.ToString() + "&tipologia=" + titolo;     
                 JSONChiamata aux = JsonConvert.DeserializeObject<JSONChiamata>(client.GetStringAsync(getURL).GetAwaiter().GetResult());
                     if (aux != null)

@@ -33,7 +33,6 @@ namespace TestInfragistics.ViewModel
                         List<Cliente> listClienti = new List<Cliente>();
                         List<Macchina> listMacchine = new List<Macchina>();
                         List<Tecnici> listTecnici = new List<Tecnici>();
-                        var client2 = new HttpClient();
                         String getURL = "http://services.example/api/Appuntamento/GetInfoAppuntamento";
 
                         //chiamo il webService e leggo la risposta in formato string
@@ -143,7 +142,6 @@ namespace TestInfragistics.ViewModel
                     try
                     {
 
-                        var client2 = new HttpClient();
                         String getURL = "http://services.example/api/Appuntamento/GetMacchinaDay?DataInizio="+dataInizio.ToString()+"&DataFine="+dataFine.ToString();
 
                         //chiamo il webService e leggo la risposta in formato string

@@ -30,7 +30,6 @@ namespace TestInfragistics.ViewModel
                 using (HttpClient client = new HttpClient())
                 {
 
-                    var client2 = new HttpClient();
                     var urlEncodeBase64Unit = HttpUtility.UrlEncode(base64UserName);
                     var urlEncodeBase64Pass = HttpUtility.UrlEncode(base64Password);
                     String getURL = "http://services.example/api/User/GetUser?us=" + urlEncodeBase64Unit + "&pw=" + urlEncodeBase64Pass;
