@@ -821,6 +821,8 @@ namespace Infragistics.Scheduler.Core
 
 		private void AddRemoveAgendaViewForMonthView()
 		{
+			bool previousRefreshSuspended = this.RefreshSuspended;
+
 			try
 			{
 				this.RefreshSuspended = true;
@@ -857,7 +859,7 @@ namespace Infragistics.Scheduler.Core
 			}
 			finally
 			{
-				this.RefreshSuspended = false;
+				this.RefreshSuspended = previousRefreshSuspended;
 			}
 		}
 
