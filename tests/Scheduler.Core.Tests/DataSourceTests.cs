@@ -165,6 +165,32 @@ namespace Scheduler.Core.Tests
             Assert.Null(dataSource.CreateAppointment());
         }
 
+        public class VisitaConNote
+        {
+            public VisitaConNote(string note = null) { Note = note; }
+            public string Note { get; set; }
+            public string Codice { get; set; }
+            public string Titolo { get; set; }
+            public DateTime Inizio { get; set; }
+            public DateTime Fine { get; set; }
+        }
+
+        [Fact]
+        public void Create_ItemTypeWithOnlyOptionalConstructorParameters_AddsTheItem()
+        {
+            var list = new ObservableCollection<VisitaConNote>();
+            var dataSource = new ScheduleListDataSource();
+            foreach (var (property, name) in new[] { (AppointmentProperty.Id, "Codice"), (AppointmentProperty.Subject, "Titolo"),
+                                                     (AppointmentProperty.Start, "Inizio"), (AppointmentProperty.End, "Fine") })
+                dataSource.AppointmentPropertyMappings.Add(new AppointmentPropertyMapping { Property = property, DataObjectPropertyName = name });
+            dataSource.AppointmentItemsSource = list;
+            dataSource.GetAppointmentsInRange(Month);
+            Appointment created = dataSource.CreateAppointment();
+            created.Subject = "Nuova"; created.Start = Day.AddHours(8); created.End = Day.AddHours(9);
+            Assert.Null(dataSource.EndEdit(created, false).Error);
+            Assert.Equal("Nuova", list.Single().Titolo);
+        }
+
         [Theory]
         [InlineData("2026-11-20", "2027-01-10")]
         [InlineData("2025-12-01", "2027-02-01")]

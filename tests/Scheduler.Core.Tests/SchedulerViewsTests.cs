@@ -164,5 +164,29 @@ namespace Scheduler.Core.Tests
             }
         }
 
+        [Fact]
+        public void EnsureMonthVisible_TimeOnTheMaximumDate_IsWithinRange()
+        {
+            var host = new SchedulerHost(CreateDataSource(), SchedulerViewMode.MonthView, Day);
+            host.Scheduler.MaximumDate = new DateTime(2027, 3, 31);
+            host.Show(SchedulerViewMode.MonthView, 700, 700);
+            Assert.True(host.Scheduler.EnsureMonthVisibleInMonthView(new DateTime(2027, 3, 31, 14, 0, 0)));
+            Assert.Equal(new DateTime(2027, 3, 31), host.Scheduler.SelectedDate);
+        }
+
+        [Fact]
+        public void AgendaView_UnderANonGregorianCulture_NextAppointmentIsSelected()
+        {
+            var saved = System.Globalization.CultureInfo.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+                var host = new SchedulerHost(CreateDataSource(), SchedulerViewMode.AgendaView, Day);
+                host.Show(SchedulerViewMode.AgendaView, 700, 700);
+                Assert.True(host.Scheduler.SelectNextAgendaViewAppointment());
+                Assert.Equal("Riunione", host.Scheduler.SelectedAppointment.Subject);
+            }
+            finally { System.Globalization.CultureInfo.CurrentCulture = saved; }
+        }
     }
 }
