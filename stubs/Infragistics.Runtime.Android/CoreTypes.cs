@@ -1,7 +1,7 @@
 // Stand-in for the library runtime's public value types of the native controls (Infragistics.Core):
 // the brush, thickness and visibility a control's public properties take, and the converter between
-// them and the platform-free types the scheduler core (001) stores. Kept out of the runtime that 001
-// references, since a second Infragistics.Core.Visibility there would make 001's Visibility ambiguous.
+// them and the platform-free types the scheduler core stores. Kept out of the runtime that the core
+// references, since a second Infragistics.Core.Visibility there would make the core's Visibility ambiguous.
 using Media = Infragistics.Portable.Graphics.Media;
 using UI = Infragistics.Portable.Components.UI;
 

@@ -15,7 +15,7 @@ using Xunit;
 namespace Scheduler.Android.Tests
 {
     /// <summary>
-    /// The native scheduler view (002) with the core (001) on the Android stand-in: measured and laid
+    /// The native scheduler view with the core on the Android stand-in: measured and laid
     /// out as a phone's window, drawn on the recording canvas, and touched.
     /// </summary>
     public class SchedulerViewTests

@@ -19,9 +19,9 @@ using ScheduleListDataSource = Infragistics.XamarinForms.Controls.Scheduler.Sche
 namespace Scheduler.XF.Tests
 {
     /// <summary>
-    /// The Xamarin.Forms control (004) on a page, shown by its renderer (003) through the platform
-    /// stand-in: its data drawn by the native view (002), its properties and the view's taps
-    /// carried between XamScheduler and the core (001).
+    /// The Xamarin.Forms control on a page, shown by its renderer through the platform
+    /// stand-in: its data drawn by the native view, its properties and the view's taps
+    /// carried between XamScheduler and the core.
     /// </summary>
     public class XamSchedulerTests
     {

@@ -49,7 +49,7 @@ namespace Infragistics.Portable.Runtime
 
     /// <summary>
     /// Marks a FontInfo property for the wrapper generators: the name prefix of the font properties
-    /// they generate, a description, the default font family and size, and two generator flags (001 passes false for both).
+    /// they generate, a description, the default font family and size, and two generator flags (the core passes false for both).
     /// </summary>
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = false)]
     public sealed class WidgetFontPropertyAttribute : Attribute

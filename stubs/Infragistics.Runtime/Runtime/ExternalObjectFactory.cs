@@ -1,6 +1,6 @@
 // Stand-in for the library runtime's wrapper factory: tables that map a core object's type to
 // the factory of its native or Xamarin.Forms wrapper (and back), filled by the registration
-// classes of 002, 003 and 004, and the look-ups that 001-004 make through them.
+// classes of the native views and the Xamarin.Forms control, and the look-ups that the scheduler makes through them.
 using System;
 using System.Collections.Generic;
 
