@@ -259,5 +259,39 @@ namespace Scheduler.Core.Tests
             storage.Add(new Appointment { Id = "r1" });
             Assert.Equal("R2", storage["r2"].Id);
         }
+
+        [Fact]
+        public void AVarianceMovedToAnotherRootFollowsItsNewRoot()
+        {
+            var items = new List<Item> {
+                new Item { Id = "1", Subject = "Daily", Start = new DateTime(2024, 3, 4, 9, 0, 0), End = new DateTime(2024, 3, 4, 10, 0, 0), Recurrence = "FREQ=DAILY;COUNT=4" },
+                new Item { Id = "2", Subject = "Other", Start = new DateTime(2024, 3, 4, 9, 0, 0), End = new DateTime(2024, 3, 4, 10, 0, 0), Recurrence = "FREQ=DAILY;COUNT=4" },
+                new Item { Id = "3", Subject = "Moved", RecurrenceId = "1", OriginalStart = new DateTime(2024, 3, 5, 9, 0, 0), Start = new DateTime(2024, 3, 5, 15, 0, 0), End = new DateTime(2024, 3, 5, 16, 0, 0) } };
+            var dataSource = new ScheduleListDataSource { AppointmentItemsSource = items };
+            Appointment variance = dataSource.GetAppointmentsInRange(new DateTimeRange(new DateTime(2024, 3, 1), new DateTime(2024, 4, 1)), null).Appointments.Single(a => a.Subject == "Moved");
+            Assert.Equal("1", variance.RecurrenceRoot.Id);
+
+            // as an ended edit or a changed data object sets it
+            variance.SetPropertyValue(AppointmentProperty.RecurrenceId, "2", out Exception error);
+
+            Assert.Null(error);
+            Assert.Equal("2", variance.RecurrenceRoot.Id);
+        }
+
+        [Fact]
+        public void DateRulesOfTheViews()
+        {
+            // one-day pages cover each day of the range, its last included
+            Assert.Equal(700, new DWActivityPageManager(null, 1, new DateTime(2026, 3, 1), new DateTimeRange(new DateTime(2026, 3, 1), new DateTime(2026, 3, 7)), DateTimeFormatProvider.Create("en-US"), 100).TotalScrollExtent);
+            // the culture's first day of the week, unless one is set
+            var provider = DateTimeFormatProvider.Create("it-IT");
+            Assert.Equal(DayOfWeek.Monday, provider.FirstDayOfWeekResolved);
+            provider.FirstDayOfWeekOverride = DayOfWeek.Sunday;
+            Assert.Equal(DayOfWeek.Sunday, provider.FirstDayOfWeekResolved);
+            // a format without its day name keeps a trailing day number
+            Assert.Equal("yyyy MMMM d", FormatStringParser.RemoveDayOfWeekFormatSpecifier("yyyy MMMM d"));
+            Assert.Equal("yyyy MMMM dd", FormatStringParser.RemoveDayOfWeekFormatSpecifier("dddd, yyyy MMMM dd"));
+            Assert.Equal(string.Empty, FormatStringParser.Trim(", ."));
+        }
     }
 }
