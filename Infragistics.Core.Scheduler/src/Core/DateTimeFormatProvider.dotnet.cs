@@ -345,7 +345,6 @@ namespace Infragistics.Scheduler.Core
                 if (omitYearIfPresent)
                 {
                     var startStr = start.ToString(formats.MonthDayPattern, _dateTimeFormatInfo);
-                    var endStr = end.ToString(formats.MonthDayPattern, _dateTimeFormatInfo);
 
                     return startStr;
                 }
