@@ -112,6 +112,26 @@ namespace Scheduler.Core.Tests
         }
 
         [Fact]
+        public void ResourceItemsSourceChanges_AreNotifiedWithTheirResourcesAndRead()
+        {
+            var dataSource = MappedDataSource(new Visita[0], new[] { new Tecnico { Id = "T1", Nome = "Mario" }, new Tecnico { Id = "T2", Nome = "Luigi" } });
+            var tecnici = (ObservableCollection<Tecnico>)dataSource.ResourceItemsSource;
+            var changes = new List<string>();
+            dataSource.ResourcesChanged += (sender, e) => changes.Add(e.Action + " " + string.Join(",", e.AffectedResources.Select(r => r.DisplayName)));
+            dataSource.GetResources().ToList();
+
+            tecnici.Add(new Tecnico { Id = "T3", Nome = "Anna" });
+            tecnici.RemoveAt(0);
+            Assert.Equal(new[] { "Luigi", "Anna" }, dataSource.GetResources().Select(r => r.DisplayName));
+            tecnici.Clear();
+
+            Assert.Equal(new[] { "Add Anna", "Remove Mario", "Remove Luigi,Anna" }, changes);
+            Assert.Empty(dataSource.GetResources());
+            dataSource.ResourceItemsSource = new[] { new Tecnico { Id = "T4", Nome = "Sara" } };
+            Assert.Equal("Sara", dataSource.GetResources().Single().DisplayName);
+        }
+
+        [Fact]
         public void Edit_ReachesTheDataObjectOnlyWhenEnded()
         {
             var visita = NewVisita();

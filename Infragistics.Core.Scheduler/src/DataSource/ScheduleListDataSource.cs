@@ -814,6 +814,7 @@ namespace Infragistics.Scheduler.DataSource
 						this.CleanUpResourcesItemSource(_resourceItemsSource);
 
                     _resourceItemsSource = value;
+                    _resources = null;
 
 					// Monitor for changes to the items source if it supports 
 					// INotifyCollectionChanged.
@@ -1366,19 +1367,20 @@ namespace Infragistics.Scheduler.DataSource
 		{
             IList<ScheduleResource> affectedResources = null;
 			this.BumpResourcesVersion();
-			_resources = null;
 
 			switch (e.Action)
 			{
 				case NotifyCollectionChangedAction.Add:
 					this.AddResourceDataObjects(e.NewItems);
+					_resources = this.InitializeResourcesFromItemsSource();
                     affectedResources = GetResources(e.NewItems);
                     this.NotifyResourcesChanged_External(affectedResources, NotifyCollectionChangedAction.Add);
 					return;
 
 				case NotifyCollectionChangedAction.Remove:
-					this.RemoveResourceDataObjects(e.OldItems);
                     affectedResources = GetResources(e.OldItems);
+					this.RemoveResourceDataObjects(e.OldItems);
+					_resources = null;
                     this.NotifyResourcesChanged_External(affectedResources, NotifyCollectionChangedAction.Remove);
 					return;
 
@@ -1390,12 +1392,14 @@ namespace Infragistics.Scheduler.DataSource
                         this.RemoveResourceDataObjects(_resources);
                         this.NotifyResourcesChanged_External(affectedResources, NotifyCollectionChangedAction.Remove);
                     }
+					_resources = null;
 					return;
 
 				case NotifyCollectionChangedAction.Replace:
                     IList<ScheduleResource> oldResources = GetResources(e.OldItems);
 					this.RemoveResourceDataObjects(e.OldItems);
 					this.AddResourceDataObjects(e.NewItems);
+					_resources = this.InitializeResourcesFromItemsSource();
                     IList<ScheduleResource> newResources = GetResources(e.NewItems);
                     this.NotifyResourcesChanged_External(oldResources, NotifyCollectionChangedAction.Remove);
                     this.NotifyResourcesChanged_External(newResources, NotifyCollectionChangedAction.Add);
