@@ -250,6 +250,25 @@ namespace Scheduler.Core.Tests
             Assert.DoesNotContain(items, i => i.Id == "2");
         }
 
+        public class NotifyingItem : Item, System.ComponentModel.INotifyPropertyChanged
+        {
+            public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+            public void Rename(string subject) { Subject = subject; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs("Subject")); }
+        }
+
+        [Fact]
+        public void AChangedRecurringDataObjectReachesItsRoot()
+        {
+            var daily = new NotifyingItem { Id = "1", Subject = "Daily", Start = new DateTime(2024, 3, 4, 9, 0, 0), End = new DateTime(2024, 3, 4, 10, 0, 0), Recurrence = "FREQ=DAILY;COUNT=2" };
+            var dataSource = new ScheduleListDataSource { AppointmentItemsSource = new List<Item> { daily, new Item { Id = "2", Subject = "Single", Start = new DateTime(2024, 3, 4, 12, 0, 0), End = new DateTime(2024, 3, 4, 13, 0, 0) } } };
+            var march = new DateTimeRange(new DateTime(2024, 3, 1), new DateTime(2024, 4, 1));
+            ActivityBase root = dataSource.GetAppointmentsInRange(march, null).Appointments.First(a => a.Start.Hour == 9).RecurrenceRoot;
+
+            daily.Rename("Renamed");
+
+            Assert.Equal("Renamed", root.Subject);
+        }
+
         [Fact]
         public void RootLookupIgnoresCaseAlsoAfterTheEleventhRoot()
         {

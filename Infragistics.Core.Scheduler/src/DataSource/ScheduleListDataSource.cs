@@ -1562,8 +1562,7 @@ namespace Infragistics.Scheduler.DataSource
             Appointment appointment = null;
             if (_appointmentTable != null)
             {
-                if (!this.TryGetAppointment(dataObject, out appointment))
-                    return;
+                this.TryGetAppointment(dataObject, out appointment);
             }
 
             if (appointment == null)
