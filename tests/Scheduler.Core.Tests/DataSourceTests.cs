@@ -90,6 +90,7 @@ namespace Scheduler.Core.Tests
             Exception error = Assert.ThrowsAny<Exception>(() => dataSource.GetAppointmentsInRange(Month));
 
             Assert.Contains(expectedInMessage, error.Message);
+            Assert.Contains(expectedInMessage, Assert.ThrowsAny<Exception>(() => dataSource.GetAppointmentsInRange(Month)).Message);
         }
 
         [Theory]

@@ -1977,7 +1977,7 @@ namespace Infragistics.Scheduler.DataSource
 			}
 			finally
 			{
-				_appointmentPropertyMapVerified = true;
+				_appointmentPropertyMapVerified = error == null;
 			}
 		}
 
@@ -2002,7 +2002,7 @@ namespace Infragistics.Scheduler.DataSource
 			}
 			finally
 			{
-				_resourcePropertyMapVerified = true;
+				_resourcePropertyMapVerified = error == null;
 			}
 		}
 
