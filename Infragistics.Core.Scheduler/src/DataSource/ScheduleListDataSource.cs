@@ -1791,7 +1791,11 @@ namespace Infragistics.Scheduler.DataSource
 			try
 			{
 				appointment.SetDataObject(dataObject, false);
-				this.AppointmentListModificationManager.AddToItemSource(appointment.Id, dataObject);
+				if (!this.AddToItemSource(appointment.Id, dataObject, out error))
+				{
+					result.Fail(error);
+					return result;
+				}
 
 				this.RecurrenceManager.RegisterVariance(appointment.RecurrenceId, appointment);
 				result.Complete();
