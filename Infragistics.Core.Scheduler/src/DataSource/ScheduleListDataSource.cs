@@ -2641,7 +2641,7 @@ namespace Infragistics.Scheduler.DataSource
 
 			if (_pendingEditOperations != null)
 			{
-                foreach (PendingOperation<ActivityBase> op in _pendingEditOperations.Values)
+                foreach (PendingOperation<ActivityBase> op in new List<PendingOperation<ActivityBase>>(_pendingEditOperations.Values))
 				{
 					Appointment appointment = op.Activity as Appointment;
 					if (appointment != null)
