@@ -7,6 +7,8 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 using Newtonsoft.Json;
 using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -24,6 +26,7 @@ namespace App.Tests
         public static readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
         public static readonly ConcurrentQueue<AlertArguments> Alerts = new ConcurrentQueue<AlertArguments>();
         public static readonly ConcurrentQueue<string> PromptAnswers = new ConcurrentQueue<string>();
+        public static readonly ConcurrentQueue<string> Posts = new ConcurrentQueue<string>();
         static readonly object gate = new object();
         static bool started;
 
@@ -61,7 +64,19 @@ namespace App.Tests
             try
             {
                 File.WriteAllText(path, data.ToJsonString());
-                return Services.ServicesHost.Create("http://127.0.0.1:0");
+                var services = Services.ServicesHost.Create("http://127.0.0.1:0");
+                // the bodies the app posts, kept for the tests before the stand-in reads them
+                services.Use(async (context, next) =>
+                {
+                    if (context.Request.Method == "POST")
+                    {
+                        context.Request.EnableBuffering();
+                        Posts.Enqueue(await new StreamReader(context.Request.Body, leaveOpen: true).ReadToEndAsync());
+                        context.Request.Body.Position = 0;
+                    }
+                    await next();
+                });
+                return services;
             }
             finally
             {

@@ -40,13 +40,17 @@ namespace App.Tests
         public void Validate_PostsTheValidationAndReturnsToTheMenu()
         {
             var absence = Month(DateTime.Today).Concat(Month(DateTime.Today.AddMonths(1))).Last(a => (a.idMotivo == 2 || a.idMotivo == 5 || a.idMotivo == 11) && a.Validato != true);
-            var page = Open(Absence(absence.Id, DateTime.Today.AddDays(1).AddHours(9), false));
+            var app = Absence(absence.Id, DateTime.Today.AddDays(1).AddHours(9), false);
+            app.Tecnico.Add(new Tecnico { IdTecnico = 102, IdUtente = 2 });
+            var page = Open(app);
+            Posts.Clear();
 
             page.FindByName<Switch>("switch").IsToggled = true;
             Click(page, "Convalida");
 
             var alert = WaitAlert();
             Assert.Equal("Validazione appuntamento eseguita con successo", alert.Message);
+            Assert.Equal("101,102", Newtonsoft.Json.Linq.JObject.Parse(Posts.Single())["Tecnici"].ToString());
             Assert.Equal("Settore", Assert.IsType<MasterMenu>(Application.Current.MainPage).Title);
             Assert.True(Month(absence.DataInizio).Single(a => a.Id == absence.Id).Validato);
             WaitLine("loading hidden");

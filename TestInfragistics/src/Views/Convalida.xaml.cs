@@ -158,7 +158,7 @@ namespace TestInfragistics.Views
 
             foreach (Tecnico item in Rendicontazione.Tecnico)
             {
-                IdTecnici = item.IdTecnico.ToString();
+                IdTecnici = IdTecnici == null ? item.IdTecnico.ToString() : IdTecnici + "," + item.IdTecnico;
             }
 
             return IdTecnici;
