@@ -165,6 +165,17 @@ namespace Scheduler.Core.Tests
         }
 
         [Fact]
+        public void SerializedExport_EscapesQuotesBackslashesAndLineBreaksOfTexts()
+        {
+            var dataSource = CreateDataSource();
+            ((ObservableCollection<Appointment>)dataSource.AppointmentItemsSource)[0].Subject = "Riunione \"C:\\Sala\"\nPiano 1";
+            var host = new SchedulerHost(dataSource, SchedulerViewMode.AgendaView, Day);
+            host.Show(SchedulerViewMode.AgendaView, 700, 700);
+
+            Assert.Contains("text : \"Riunione \\\"C:\\\\Sala\\\"\\nPiano 1\"", host.Scheduler.ExportVisualModelSerialized(SchedulerViewMode.AgendaView));
+        }
+
+        [Fact]
         public void EnsureMonthVisible_TimeOnTheMaximumDate_IsWithinRange()
         {
             var host = new SchedulerHost(CreateDataSource(), SchedulerViewMode.MonthView, Day);

@@ -34,7 +34,7 @@ namespace Infragistics.Scheduler.Core
         {
             base.SerializeOverride(sb);
 
-            sb.Append("text : \"" + this.Text + "\", ");
+            sb.Append("text : \"" + this.Text?.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\", ");
         }
 
         #endregion
