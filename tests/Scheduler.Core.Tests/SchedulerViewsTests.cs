@@ -176,6 +176,16 @@ namespace Scheduler.Core.Tests
         }
 
         [Fact]
+        public void PositionModel_ScalesPercentOffsetsByTheNewSize()
+        {
+            var model = new TextModel { LeftPercentOffset = 0.5, TopPercentOffset = 0.25 };
+
+            new SchedulerLayerController().PositionModel(model, null, 10, 20, 100, 40);
+
+            Assert.Equal((60, 30), (model.X, model.Y));
+        }
+
+        [Fact]
         public void EnsureMonthVisible_TimeOnTheMaximumDate_IsWithinRange()
         {
             var host = new SchedulerHost(CreateDataSource(), SchedulerViewMode.MonthView, Day);

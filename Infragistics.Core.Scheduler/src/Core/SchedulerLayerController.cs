@@ -81,8 +81,8 @@ namespace Infragistics.Scheduler.Core {
 			list.Add( model );
 		}
 		public void PositionModel( ModelBase model, VisualModel visualModel, double left, double top, double width, double height ) {			
-			model.X = (int)Math.Ceiling( left + model.LeftOffset + model.LeftPercentOffset * model.Width );
-			model.Y = (int)Math.Ceiling( top + model.TopOffset + model.TopPercentOffset * model.Height );
+			model.X = (int)Math.Ceiling( left + model.LeftOffset + model.LeftPercentOffset * width );
+			model.Y = (int)Math.Ceiling( top + model.TopOffset + model.TopPercentOffset * height );
 			model.Width = (int)Math.Ceiling( width );
 			model.Height = (int)Math.Ceiling( height );
 		}
